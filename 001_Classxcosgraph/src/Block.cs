@@ -382,9 +382,7 @@ namespace Class_xcos_graph
                 string s = t_calcul[n].Substring(d1+6);
 
                 int d_eq = s.IndexOf("=");
-                // Uses d1 as an offset into s even though s already begins after "//POUR"; this
-                // only gives the right result when the marker starts the line.
-                string index = s.Substring(d1, d_eq - d1).Trim();
+                string index = s.Substring(0, d_eq).Trim();
                 int d2 = s.IndexOf("TO");
                 d_eq++;
                 string sd_fin = s.Substring(d_eq, d2 - d_eq);
@@ -418,16 +416,15 @@ namespace Class_xcos_graph
                                 s = list_param.ValeurParam(s, l_ld);
                             s = VarBlock(s);
                             s = NomDefine(s);
-                            // The "1*" removal runs before "-1*", so "-1*x" already becomes "-x"
-                            // through the first rule.
-                            s = s.Replace("1*", "");
+                            // "-1*x" becomes "-x" first; a "1*" that ends a name or a number stays.
                             s = s.Replace("-1*", "-");
+                            s = System.Text.RegularExpressions.Regex.Replace(s, @"(?<![\w.])1\*", "");
                             sw.WriteLine(s);
                         }
                     }
                 }
-                // Points one past END_POUR; the caller's loop increment then skips one more line.
-                n = nid + 1;
+                // Points at END_POUR; the caller's loop increment then goes to the next line.
+                n = nid - 1;
             }
             return n;
         }

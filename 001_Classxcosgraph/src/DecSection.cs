@@ -5,6 +5,8 @@ using Class_xcos_graph.consigne;
 
 namespace Class_xcos_graph
 {
+    interface IConditionBlock { }
+
     /// <summary>
     /// declaration statique des variables
     /// </summary>

@@ -234,7 +234,7 @@ namespace Class_xcos_graph
 			bool etat=true;int type_block=0;
 			do
 			{
-				etat=true;				
+				etat=true;int ordre_passe=ordre;
 				Console.WriteLine("ordance" + ordre);			
 				foreach(Block b in l_block)
 				{	
@@ -250,7 +250,7 @@ namespace Class_xcos_graph
 						else
 							if(ordre > 0)
 						{
-							bool etat_l=false;int nb_l=0;
+							bool etat_l=true;int nb_l=0;
 							foreach(Pin p in b.l_pin)
 								if(p.Type==type_pin.IN_F || p.Type==type_pin.OUTPUT_F || p.Type==type_pin.IN_E || p.Type==type_pin.OUTPUT_E)
 								{
@@ -276,7 +276,8 @@ namespace Class_xcos_graph
 				// Moves past the seeding pass even when no source block was found, so the next
 				// pass uses the link test.
 				if(ordre==0) ordre++;
-				type_block++;
+				// A single active input is enough only after a pass that ordered no block.
+				if(ordre==ordre_passe) type_block++; else type_block=0;
 				
 			} while(!etat);		
 			// Sorts by the block comparer and then reverses the list, so the generated code
@@ -582,11 +583,13 @@ namespace Class_xcos_graph
 		{
 			foreach(Block b in l_block)
         {	
-			b.InitDefineBlock();
 			if(b.IsDiagram)
 				b.DIAGRAM.GenereDefine(sw);
 			else
+			{
+				b.InitDefineBlock();
 				b.GenereDefine(sw);
+			}
         }
 		}
 		

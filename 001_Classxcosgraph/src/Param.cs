@@ -118,13 +118,7 @@ namespace Class_xcos_graph
 			{
 			get
 				{
-				// Values without '.' count as 0 here, even when they are nonzero integers.
-				if(v_p.Contains("."))
-					{
-					double db = System.Convert.ToDouble(v_p,CultureInfo.InvariantCulture);
-					return db;
-					}
-				return 0.0;
+				return System.Convert.ToDouble(v_p,CultureInfo.InvariantCulture);
 				}
 			}
 		/// <summary>
@@ -173,8 +167,8 @@ namespace Class_xcos_graph
 				int iv = ValeurParam;
 				string l1;
 				// The /65536 scale becomes the fraction denominator, or is dropped when division
-				// is turned off for values not above 1.
-				if(_div || ValeurDouble > 1.0)
+				// is turned off for integers and for values not above 1.
+				if(_div || (v_p.Contains(".") && ValeurDouble > 1.0))
 					l1 = l.Replace("/65536","/"+p_frac);
 				else
 					l1 = l.Replace("/65536","");

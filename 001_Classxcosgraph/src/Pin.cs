@@ -548,7 +548,7 @@ namespace Class_xcos_graph
 					l1 = ligne.Replace("name",tmp);
 				else if(ligne.Contains(s_ins))
 					l1 = ligne.Replace(s_ins,tmp);
-				return l1.Replace("link"+n_p+"_",new_name);
+				return l1.Replace("link_",new_name);
 				}
 			if(type_p == type_pin.IN_F)
 				{
@@ -594,7 +594,7 @@ namespace Class_xcos_graph
 				math.FracValue f_val = new Class_xcos_graph.math.FracValue(f_gain);
 				new_name = f_val.LigneC(new_name);
 				string l = ligne.Replace("name",s_name);
-				return l.Replace("link"+n_p+"_",new_name);
+				return l.Replace("link_",new_name);
 				}
 			return ligne;
 			}

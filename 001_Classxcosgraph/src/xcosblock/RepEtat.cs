@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using Class_xcos_graph.matrice;
 using Class_xcos_graph.block.parameter;
 
+namespace Class_xcos_graph.block.parameter { }
+
 namespace Class_xcos_graph.xcosblock
 {
 	/// <summary>
