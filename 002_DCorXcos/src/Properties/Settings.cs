@@ -1,0 +1,74 @@
+using System.Configuration;
+using System.IO;
+
+namespace D_CorXcos.Properties
+{
+    /// <summary>
+    /// Parametres utilisateur de D_Scil. Un dossier vide designe celui livre avec le programme
+    /// (dossier data a cote de l'executable).
+    /// </summary>
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = (Settings)Synchronized(new Settings());
+
+        public static Settings Default
+        {
+            get { return defaultInstance; }
+        }
+
+        static string Dossier(string valeur, string defaut)
+        {
+            if (valeur != "") return valeur;
+            return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", defaut);
+        }
+
+        [UserScopedSetting, DefaultSettingValue("False")]
+        public bool build_auto
+        {
+            get { return (bool)this["build_auto"]; }
+            set { this["build_auto"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string cible
+        {
+            get { return Dossier((string)this["cible"], "cible"); }
+            set { this["cible"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string bibliotheque
+        {
+            get { return Dossier((string)this["bibliotheque"], "bibliotheque"); }
+            set { this["bibliotheque"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string include
+        {
+            get { return Dossier((string)this["include"], "include"); }
+            set { this["include"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string lib
+        {
+            get { return Dossier((string)this["lib"], "lib"); }
+            set { this["lib"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string D_CCA
+        {
+            get { return Dossier((string)this["D_CCA"], Path.Combine("d_cca", "D_CCA.exe")); }
+            set { this["D_CCA"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("Scilab 6.1")]
+        public string Scilab
+        {
+            get { return (string)this["Scilab"]; }
+            set { this["Scilab"] = value; }
+        }
+    }
+}
