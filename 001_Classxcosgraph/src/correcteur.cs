@@ -190,7 +190,7 @@ namespace Class_xcos_graph
 		public void GenereCorUserDcca()
 		{
 			string path = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-			path += @"\didalab\d_scil\";
+			path += @"\telvoro\d_scil\";
 			XmlTextWriter xml_c = new XmlTextWriter(path+this.name+"_scil.xml",Encoding.UTF8);
 			xml_c.Formatting = Formatting.Indented;
 			xml_c.WriteStartDocument();

@@ -425,7 +425,7 @@ namespace D_CorXcos
                 String folder=System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 // A default preset under the roaming application data folder, named after the
                 // target, enables toolStripMenuItem1.
-                String fichier=folder+"\\didalab\\d_cca\\"+c_current.Nom+".xml";
+                String fichier=folder+"\\telvoro\\d_cca\\"+c_current.Nom+".xml";
                 
                 if (System.IO.File.Exists(fichier))
                 {

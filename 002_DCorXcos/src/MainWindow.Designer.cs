@@ -1502,9 +1502,9 @@ namespace D_CorXcos {
             rc.Text = rm.GetString("MainWindowString18");
             rc.textBox1.Text = this.cor.cible.CompC.var_path;
             rc.textBox2.Text = this.cor.cible.CompC.GCCPath;
-            rc.textBox3.Text = ("-o " 
-                        + (this.cor.Nom 
-                        + (this.cor.cible.CompC.ext_link + (" " 
+            rc.textBox3.Text = ("-o \"" 
+                        + (this.D_Scil_Path + "\\" + this.cor.Nom 
+                        + (this.cor.cible.CompC.ext_link + ("\" " 
                         + (this.cor.Nom + (".o " 
                         + this.cor.cible.CompC.Lib(D_CorXcos.Properties.Settings.Default.lib)))))));
             if ((DialogResult.OK == rc.ShowDialog())) {
@@ -1703,8 +1703,8 @@ namespace D_CorXcos {
         private void courbeToolStripMenuItem1_Click(object sender, EventArgs e) {
             EditCourbe cb = new EditCourbe(this.c_param.A_Courbes);
             if ((DialogResult.OK == cb.ShowDialog())) { 
-                TabPage tp = new TabPage(rm.GetString("MainWindowSTring26") + "      ");
-                CourbeControl cb_c = new CourbeControl(cb.Courbes,rm.GetString("MainWindowSTring26"));
+                TabPage tp = new TabPage(rm.GetString("MainWindowString26") + "      ");
+                CourbeControl cb_c = new CourbeControl(cb.Courbes,rm.GetString("MainWindowString26"));
                 cb_c.Dock = DockStyle.Fill;
                 tp.Controls.Add(cb_c);
                 tabControl1.TabPages.Add(tp);
