@@ -97,7 +97,7 @@ namespace D_Scil.Tests
                 string d = Outils.Temp();
                 File.WriteAllText(Path.Combine(d, "faux.c"), "int f( { return 0; }\n");
                 RunCommand rc = new RunCommand();
-                rc.textBox2.Text = Gcc + "bin\\m68k-elf-gcc.exe";
+                rc.textBox2.Text = Gcc + "m68k\\m68k-elf-gcc.exe";
                 rc.textBox3.Text = "-c -m68000 \"" + d + "\\faux.c\" -o \"" + d + "\\faux.o\"";
                 Assert.False(rc.Lance());
                 Assert.Contains("error", rc.textSortie.Text);
