@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("D_Scil.Tests")]
+[assembly: System.Reflection.AssemblyVersion("1.0.0.0")]
 
 namespace D_CorXcos
 {

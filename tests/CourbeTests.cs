@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Class_xcos_graph;
+using D_CorXcos;
+using D_CorXcos.Control;
+using D_CorXcos.courbe;
+using Xunit;
+
+namespace D_Scil.Tests
+{
+    public class CourbeTests
+    {
+        // Fenetre avec les courbes de l'export Xcos de l'exemple, importees par Fichier > Importer courbes.
+        static MainWindow AvecCourbes(out TreeCourbeParam c_param)
+        {
+            MainWindow w = Ui.Fenetre();
+            Ui.Appelle(w, "ImportCourbe", Outils.Data("exemple/exemple_g.xml"));
+            c_param = Ui.Champ<TreeCourbeParam>(w, "c_param");
+            return w;
+        }
+
+        [Fact]
+        public void TraceDeuxCourbesImportees()
+        {
+            Ui.Run(() =>
+            {
+                TreeCourbeParam c_param;
+                MainWindow w = AvecCourbes(out c_param);
+                try
+                {
+                    EditCourbe ec = new EditCourbe(c_param.A_Courbes);
+                    ec.textTitre.Text = "Reponse";
+                    ec.listCourbes.SetItemChecked(0, true);
+                    ec.listCourbes.SetItemChecked(1, true);
+                    ec.Valide();
+                    CourbeControl cc = new CourbeControl(ec.Courbes, "Courbe");
+                    ZedGraph.CurveList cl = cc.zed_c.GraphPane.CurveList;
+                    Assert.Equal(new[] { "E1", "E2" }, cl.Select(c => c.Label.Text).ToArray());
+                    Assert.Equal(20, cl[1].Points.Count);
+                    // export Xcos : le temps commence a un pas (0.1 s)
+                    Assert.Equal(0.1, cl[1].Points[0].X, 5);
+                    Assert.Equal(100.0, cl[0].Points[19].Y);
+                    Assert.Equal(20.0, cl[1].Points[5].Y, 3);
+                    Assert.Equal("Reponse", cc.zed_c.GraphPane.Title.Text);
+                }
+                finally { w.Close(); }
+            });
+        }
+
+        [Fact]
+        public void ListeSauveeEtRechargee()
+        {
+            Ui.Run(() =>
+            {
+                TreeCourbeParam c_param;
+                MainWindow w = AvecCourbes(out c_param);
+                try
+                {
+                    string f = Path.Combine(Outils.Temp(), "liste.lcx");
+                    XmlSerializer xs = new XmlSerializer(typeof(ListCourbes));
+                    using (TextWriter tw = new StreamWriter(f))
+                        xs.Serialize(tw, Ui.Champ<ListCourbes>(c_param, "l_courbes"));
+                    ListCourbes l;
+                    using (TextReader tr = new StreamReader(f))
+                        l = (ListCourbes)xs.Deserialize(tr);
+                    ListView lv = new ListView();
+                    l.UpdateList(lv);
+                    Assert.Equal(new[] { "E1|xcos", "E2|xcos" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text).ToArray());
+                    Assert.Equal(20, l.LitCP("E2", "xcos").courbe.l_pt[0].NbPoint);
+                }
+                finally { w.Close(); }
+            });
+        }
+
+        [Fact]
+        public void SupprimeUneCourbeDeLaListe()
+        {
+            Ui.Run(() =>
+            {
+                TreeCourbeParam c_param;
+                MainWindow w = AvecCourbes(out c_param);
+                try
+                {
+                    Ui.Champ<TabControl>(w, "tabControl2").SelectedIndex = 1;
+                    Application.DoEvents();
+                    ListView lv = Ui.Champ<ListView>(c_param, "listView1");
+                    lv.Items[0].Selected = true;
+                    Ui.Appelle(c_param, "SupprimeCourbe", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "E2" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
+                    lv.Items[0].Selected = true;
+                    Ui.Appelle(c_param, "SupprimeCourbe", null, EventArgs.Empty);
+                    Assert.Empty(c_param.A_Courbes);
+                }
+                finally { w.Close(); }
+            });
+        }
+    }
+}
