@@ -37,6 +37,12 @@ namespace D_Scil.Tests
                     cc.comboBox1.SelectedIndex = cc.comboBox1.Items.IndexOf("EID210_TP");
                     ListView lv = Ui.Champ<ListView>(cc, "listView1");
                     Assert.Equal(new[] { "E1", "E2", "S1", "S2" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+                    // preset CCA du catalogue de la cible
+                    ToolStripMenuItem cat = Ui.Champ<ToolStripMenuItem>(cc, "catalogueToolStripMenuItem");
+                    Assert.Equal("Hacheur_4Q", cat.DropDownItems[0].Text);
+                    Ui.Appelle(cc, "LoadFileCatalogue", "Hacheur_4Q");
+                    Assert.StartsWith("Hacheur 4 quadrants", Ui.Champ<TextBox>(cc, "textInfo").Text);
+                    Assert.Contains("Charge", Ui.Champ<ListParam>(cc, "listParam1").tab_param.Select(p => p.tab_param[0]));
                     // ce que fait le double-clic (AjouteVariable) sur E1 et S1
                     lv.Items[0].SubItems[2].Text = "I_Consigne_BF";
                     lv.Items[2].SubItems[2].Text = "S_Reg_SCor";
