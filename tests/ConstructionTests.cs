@@ -22,16 +22,6 @@ namespace D_Scil.Tests
             get { return Path.Combine(Outils.Racine, "stubs", "gcc") + "/"; }
         }
 
-        static Cible CibleExemple()
-        {
-            Cible c = Outils.LitCible("EID210_TP");
-            c.SetVariable("I_Consigne_BF", "E1", "inc");
-            c.SetVariable("I_Mesure_BF", "E2", "inc");
-            c.SetVariable("S_Reg_SCor", "S1", "inc");
-            c.SetVariable("S_Ecart", "S2", "inc");
-            return c;
-        }
-
         // Import (comme Fichier > Importer), cible choisie, puis les etapes du menu Generer.
         static MainWindow Genere(string dossier)
         {
@@ -39,7 +29,7 @@ namespace D_Scil.Tests
             File.Copy(Outils.Data("exemple/exemple.xml"), Path.Combine(dossier, "exemple.xml"));
             Directory.SetCurrentDirectory(dossier);
             Ui.Appelle(w, "ImporterXml", Path.Combine(dossier, "exemple.xml"));
-            w.Cor.cible = CibleExemple();
+            w.Cor.cible = Outils.CibleExemple();
             w.Cor.cible.cons_dcca = Ui.Champ<Consigne>(w, "consigne").Cons_dcca;
             foreach (string m in new[] { "toolStripMenuItem1_Click", "toolStripMenuItem2_Click", "loadBibliothequeToolStripMenuItem_Click", "genererFichierCToolStripMenuItem_Click" })
                 Ui.Appelle(w, m, null, EventArgs.Empty);

@@ -49,16 +49,6 @@ namespace D_Scil.Tests
             }
         }
 
-        static Cible CibleExemple()
-        {
-            Cible c = Outils.LitCible("EID210_TP");
-            c.SetVariable("I_Consigne_BF", "E1", "inc");
-            c.SetVariable("I_Mesure_BF", "E2", "inc");
-            c.SetVariable("S_Reg_SCor", "S1", "inc");
-            c.SetVariable("S_Ecart", "S2", "inc");
-            return c;
-        }
-
         [Fact]
         public void ImportOrdonneLesBlocsEtRelieLesSplits()
         {
@@ -81,7 +71,7 @@ namespace D_Scil.Tests
         {
             string d = Outils.Temp();
             Correcteur cor = Prepare(Outils.Data("exemple/exemple.xml"));
-            string c = Genere(cor, CibleExemple(), Outils.Data("bibliotheque"), d);
+            string c = Genere(cor, Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
             string h = File.ReadAllText(Path.Combine(d, "exemple.h"));
             Assert.Contains("#define E1 I_Consigne_BF", h);
             Assert.Contains("#define S1 S_Reg_SCor", h);
@@ -132,7 +122,7 @@ namespace D_Scil.Tests
             // boucle indentee, nom de liaison suivi de "*2", ligne apres la fin de boucle
             File.WriteAllText(Path.Combine(biblio, "SUMMATION.c"), "//Calcul_Block\npout_1=0;\n    //POUR i=1 TO IPAR\n"
                 + "pout_1=pout_1 ipar_<i> pin_<i>*2;\n    //END_POUR\npout_1=pout_1/2;\n//END_SEC\n");
-            string c = Genere(Prepare(Outils.Data("exemple/exemple.xml")), CibleExemple(), biblio, d);
+            string c = Genere(Prepare(Outils.Data("exemple/exemple.xml")), Outils.CibleExemple(), biblio, d);
             Assert.Contains("Link_3=0;\nLink_3=Link_3 + Link_1*2;\nLink_3=Link_3 - Link_2*2;\nLink_3=Link_3/2;\n", c.Replace("\r", ""));
         }
 
@@ -155,7 +145,7 @@ namespace D_Scil.Tests
             string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1))
                 + "<Block><block_name>SUPER_f</block_name><sim_name>SUPER_f_2</sim_name>" + Pin("pin_1", 1) + Pin("pout_1", 2)
                 + "<Diagram>" + interne + "</Diagram></Block>" + Bloc("OUT_f", "S1", Pin("output_1", 2)));
-            string c = Genere(Prepare(f), CibleExemple(), Outils.Data("bibliotheque"), d);
+            string c = Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
             // liaisons internes prefixees par le numero du superbloc
             Assert.Contains("int Link_f_2_6;", c);
             Assert.Contains("Link_f_2_5=Link_1;", c);

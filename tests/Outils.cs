@@ -50,5 +50,18 @@ namespace D_Scil.Tests
             using (TextReader r = new StreamReader(Data("cible/cible.xml")))
                 return ((ListCible)new XmlSerializer(typeof(ListCible)).Deserialize(r)).LitCible(nom);
         }
+
+        /// <summary>
+        /// Cible de l'exemple avec E1, E2, S1, S2 associees, comme apres la boite Cible.
+        /// </summary>
+        public static Cible CibleExemple()
+        {
+            Cible c = LitCible("EID210_TP");
+            c.SetVariable("I_Consigne_BF", "E1", "inc");
+            c.SetVariable("I_Mesure_BF", "E2", "inc");
+            c.SetVariable("S_Reg_SCor", "S1", "inc");
+            c.SetVariable("S_Ecart", "S2", "inc");
+            return c;
+        }
     }
 }
