@@ -1,8 +1,7 @@
-// Stand-in for EP_update, the maker's updater. DoUpdate reads the update file named by the
-// "EpUpdateXml" application setting (a file on this machine), never the address the program
-// names, and says whether a newer version than the running assembly is listed there.
+// Stand-in for EP_update, the maker's updater. DoUpdate reads the update list at the
+// application's UpdateXmlLocation (a file on this machine, set by the program's settings) and
+// says whether a newer version than the running assembly is listed there.
 using System;
-using System.Configuration;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -44,10 +43,9 @@ namespace EP_update
 
         public bool DoUpdate()
         {
-            string fichier = ConfigurationManager.AppSettings["EpUpdateXml"];
-            if (!string.IsNullOrEmpty(fichier))
-                fichier = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fichier);
-            if (string.IsNullOrEmpty(fichier) || !System.IO.File.Exists(fichier))
+            Uri u = application.UpdateXmlLocation;
+            string fichier = u.IsFile ? u.LocalPath : "";
+            if (!System.IO.File.Exists(fichier))
             {
                 Console.WriteLine("Mise a jour : pas de fichier de mise a jour");
                 return false;

@@ -84,7 +84,8 @@ namespace D_Scil.Tests
             Ui.Run(() =>
             {
                 MainWindow w = new MainWindow();
-                string f = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "maj_test.xml");
+                string f = Path.Combine(Outils.Temp(), "maj.xml");
+                Settings.Default.maj = f;
                 try
                 {
                     File.WriteAllText(f, "<maj><application id=\"d_scil\"><version>1.2.0.0</version></application></maj>");
@@ -94,7 +95,7 @@ namespace D_Scil.Tests
                 }
                 finally
                 {
-                    File.Delete(f);
+                    Settings.Default.maj = "";
                     w.Dispose();
                 }
             });

@@ -1919,7 +1919,7 @@ namespace D_CorXcos {
                 System.Diagnostics.Process.Start(e_a);
             }
             else {
-                e_a= @"http://203.0.113.10/d_cca_eval/doc_pdf/Notice_D_Scil.pdf";
+                e_a= D_CorXcos.Properties.Settings.Default.notice;
                 System.Diagnostics.Process.Start(e_a);
             }
             Console.WriteLine("fichier aide: " + e_a);
@@ -1979,7 +1979,7 @@ namespace D_CorXcos {
 
         public Uri UpdateXmlLocation {
             get {
-                return new Uri("http://203.0.113.10/d_cca/db_maj.xml");
+                return new Uri(D_CorXcos.Properties.Settings.Default.maj);
             }
         }
 

@@ -64,6 +64,24 @@ namespace D_CorXcos.Properties
             set { this["D_CCA"] = value; }
         }
 
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string maj
+        {
+            get { return Dossier((string)this["maj"], Path.Combine("maj", "db_maj.xml")); }
+            set { this["maj"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string notice
+        {
+            get
+            {
+                string v = (string)this["notice"];
+                return v != "" ? v : Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "doc_pdf", "Notice_D_Scil.pdf");
+            }
+            set { this["notice"] = value; }
+        }
+
         [UserScopedSetting, DefaultSettingValue("Scilab 6.1")]
         public string Scilab
         {
