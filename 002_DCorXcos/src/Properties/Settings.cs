@@ -4,8 +4,8 @@ using System.IO;
 namespace D_CorXcos.Properties
 {
     /// <summary>
-    /// Parametres utilisateur de D_Scil. Un dossier vide designe celui livre avec le programme
-    /// (dossier data a cote de l'executable).
+    /// Parametres utilisateur de D_Scil. Un chemin vide designe celui livre avec le programme
+    /// (dossiers data et doc_pdf a cote de l'executable).
     /// </summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
@@ -16,10 +16,10 @@ namespace D_CorXcos.Properties
             get { return defaultInstance; }
         }
 
-        static string Dossier(string valeur, string defaut)
+        static string Dossier(string valeur, params string[] defaut)
         {
             if (valeur != "") return valeur;
-            return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", defaut);
+            return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, Path.Combine(defaut));
         }
 
         [UserScopedSetting, DefaultSettingValue("False")]
@@ -32,53 +32,49 @@ namespace D_CorXcos.Properties
         [UserScopedSetting, DefaultSettingValue("")]
         public string cible
         {
-            get { return Dossier((string)this["cible"], "cible"); }
+            get { return Dossier((string)this["cible"], "data", "cible"); }
             set { this["cible"] = value; }
         }
 
         [UserScopedSetting, DefaultSettingValue("")]
         public string bibliotheque
         {
-            get { return Dossier((string)this["bibliotheque"], "bibliotheque"); }
+            get { return Dossier((string)this["bibliotheque"], "data", "bibliotheque"); }
             set { this["bibliotheque"] = value; }
         }
 
         [UserScopedSetting, DefaultSettingValue("")]
         public string include
         {
-            get { return Dossier((string)this["include"], "include"); }
+            get { return Dossier((string)this["include"], "data", "include"); }
             set { this["include"] = value; }
         }
 
         [UserScopedSetting, DefaultSettingValue("")]
         public string lib
         {
-            get { return Dossier((string)this["lib"], "lib"); }
+            get { return Dossier((string)this["lib"], "data", "lib"); }
             set { this["lib"] = value; }
         }
 
         [UserScopedSetting, DefaultSettingValue("")]
         public string D_CCA
         {
-            get { return Dossier((string)this["D_CCA"], Path.Combine("d_cca", "D_CCA.exe")); }
+            get { return Dossier((string)this["D_CCA"], "data", "d_cca", "D_CCA.exe"); }
             set { this["D_CCA"] = value; }
         }
 
         [UserScopedSetting, DefaultSettingValue("")]
         public string maj
         {
-            get { return Dossier((string)this["maj"], Path.Combine("maj", "db_maj.xml")); }
+            get { return Dossier((string)this["maj"], "data", "maj", "db_maj.xml"); }
             set { this["maj"] = value; }
         }
 
         [UserScopedSetting, DefaultSettingValue("")]
         public string notice
         {
-            get
-            {
-                string v = (string)this["notice"];
-                return v != "" ? v : Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "doc_pdf", "Notice_D_Scil.pdf");
-            }
+            get { return Dossier((string)this["notice"], "doc_pdf", "Notice_D_Scil.pdf"); }
             set { this["notice"] = value; }
         }
 

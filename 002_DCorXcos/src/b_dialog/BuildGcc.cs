@@ -26,9 +26,7 @@ namespace D_CorXcos.b_dialog
         public bool Construit()
         {
             Compilateur comp = cor.cible.CompC;
-            string arg_c = cor.Nom + ".c " + comp.c_option;
-            if (Settings.Default.include != "")
-                arg_c += " -I\"" + Settings.Default.include + "\\" + comp.Carte + "\"";
+            string arg_c = cor.Nom + ".c " + comp.c_option + " -I\"" + Settings.Default.include + "\\" + comp.Carte + "\"";
             string arg_l = "-o \"" + Program._mainwindow.D_Scil_Path + "\\" + cor.NomAbs + "\" " + cor.Nom + ".o "
                 + comp.Lib(Settings.Default.lib);
             string s1, s2 = "";

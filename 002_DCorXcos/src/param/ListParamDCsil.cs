@@ -95,7 +95,7 @@ namespace D_CorXcos.param
         {
             a_param.Clear();
             foreach (string n in noms)
-                a_param.Add(new Param(n, (string)Settings.Default.GetType().GetProperty(n).GetValue(Settings.Default, null)));
+                a_param.Add(new Param(n, (string)Settings.Default[n]));
             Directory.CreateDirectory(Dossier);
             using (TextWriter w = new StreamWriter(Dossier + "\\d_scil_current.xml"))
                 new XmlSerializer(typeof(ListParamDCsil)).Serialize(w, this);
