@@ -48,7 +48,10 @@ namespace D_Scil.Tests
                 {
                     Assert.Equal(new[] { "exemple.h", "exemple.c" }, w.tabControl1.TabPages.Cast<TabPage>().Select(t => t.Text.Trim()).ToArray());
                     ListCompilateur l_comp = Ui.Champ<ListCompilateur>(w, "l_comp");
-                    l_comp.Recherche("m68k", ListCompilateur.TypeRecheche.Nom).Path = Gcc;
+                    // dossier saisi sans separateur final dans Configuration > Compilateur
+                    ConfCompilateur cc = new ConfCompilateur(l_comp);
+                    cc.textBox1.Text = Gcc.TrimEnd('/');
+                    cc.SauveCurrent();
                     w.Cor.cible.ConfCompilateur(l_comp);
                     BuildGcc b = new BuildGcc(w.Cor);
                     Assert.True(b.Construit(), b.textSortie.Text);

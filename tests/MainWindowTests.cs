@@ -15,7 +15,12 @@ namespace D_Scil.Tests
         {
             Ui.Run(() =>
             {
-                MainWindow w = Ui.Fenetre(Outils.Data("exemple/exemple.xml"));
+                // un dossier dont le nom porte un point : les courbes _g.xml sont tout de meme lues
+                string d = Outils.Temp() + ".1";
+                Directory.CreateDirectory(d);
+                foreach (string f in new[] { "exemple.xml", "exemple_g.xml" })
+                    File.Copy(Outils.Data("exemple/" + f), Path.Combine(d, f));
+                MainWindow w = Ui.Fenetre(Path.Combine(d, "exemple.xml"));
                 try
                 {
                     TreeDiagram t = Ui.Champ<TreeDiagram>(w, "t_diag");

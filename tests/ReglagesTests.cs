@@ -44,6 +44,34 @@ namespace D_Scil.Tests
         }
 
         [Fact]
+        public void VersionScilabSauveeRelueAuDemarrage()
+        {
+            try
+            {
+                // un enregistrement sans changement garde la version par defaut
+                Settings.Default.Save();
+                Assert.Equal("Scilab 6.1", new Settings().Scilab);
+                // Repertoires OK, puis ce que fait OK dans Configuration > Scilab
+                new ListParamDCsil().SaveSetting();
+                Settings.Default.Scilab = "Scilab 2024.1";
+                Settings.Default.Save();
+                new ListParamDCsil().SaveSetting();
+                // demarrage suivant
+                Assert.Equal("Scilab 2024.1", new Settings().Scilab);
+                ListParamDCsil l = new ListParamDCsil();
+                l.LoadParam("d_scil_current.xml");
+                l.LoadSetting();
+                Assert.Equal("Scilab 2024.1", Settings.Default.Scilab);
+            }
+            finally
+            {
+                Settings.Default.Scilab = "";
+                Settings.Default.Save();
+                File.Delete(ListParamDCsil.Dossier + "/d_scil_current.xml");
+            }
+        }
+
+        [Fact]
         public void CatalogueListeLaBibliotheque()
         {
             Ui.Run(() =>

@@ -30,12 +30,15 @@ namespace D_CorXcos
         }
 
         /// <summary>
-        /// Donne au compilateur choisi le dossier saisi.
+        /// Donne au compilateur choisi le dossier saisi, termine par le separateur que
+        /// Compilateur.GCCPath attend avant PathGcc.
         /// </summary>
         public void SauveCurrent()
         {
+            string p = textBox1.Text;
+            if (p != "" && !p.EndsWith("\\") && !p.EndsWith("/")) p += "\\";
             if (comboBox1.SelectedItem != null)
-                Courant.Path = textBox1.Text;
+                Courant.Path = p;
         }
     }
 }

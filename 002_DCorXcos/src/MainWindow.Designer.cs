@@ -1781,6 +1781,7 @@ namespace D_CorXcos {
                     scilab.Install();
                     D_CorXcos.Properties.Settings.Default.Scilab = scilab.Version ;
                     D_CorXcos.Properties.Settings.Default.Save();
+                    l_p_dscil.SaveSetting();
                     toolStripScilab.Text = scilab.Version;
                 }
             }
@@ -1846,7 +1847,7 @@ namespace D_CorXcos {
             if (s_arg.Length > 0 && !l_scilab) {
                 l_scilab = true;
                 ImporterXml(s_arg);
-                int t_p = s_arg.IndexOf('.');
+                int t_p = Path.GetExtension(s_arg).Length > 0 ? s_arg.LastIndexOf('.') : -1;
                 if (t_p > 0) {
                     string f_g = s_arg.Substring(0, t_p);
                     f_g += "_g.xml";

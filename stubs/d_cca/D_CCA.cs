@@ -3,6 +3,8 @@
 // writes %APPDATA%\telvoro\d_cca\d_cca_c.xml with the set-point it was given, sampled at its TE:
 //   D_CCA <corrector name> <D_CCA target>   reads d_scil\<name>_scil.xml and needs the built file
 //   D_CCA /BO <file.xml>                    open loop: reads the set-point from the file
+// A step (Echelon) holds Repos until Retard; a ramp (Rampe) then rises by Rampe per second,
+// up to Final when Final differs from Repos.
 using System;
 using System.Globalization;
 using System.IO;
@@ -40,7 +42,13 @@ static class D_CCA
         doc.XmlResolver = null;
         doc.Load(conf);
         double te = Lit(doc, "//TE", 0.01);
-        double retard = Lit(doc, "//Consigne/Retard", 0), repos = Lit(doc, "//Consigne/Repos", 0), echelon = Lit(doc, "//Consigne/Echelon", 0);
+        if (doc.SelectSingleNode("//Consigne") == null)
+        {
+            Console.Error.WriteLine("D_CCA: pas de consigne dans " + conf);
+            return 3;
+        }
+        double retard = Lit(doc, "//Consigne/Retard", 0), repos = Lit(doc, "//Consigne/Repos", 0), echelon = Lit(doc, "//Consigne/Echelon", repos);
+        double rampe = Lit(doc, "//Consigne/Rampe", 0), final = Lit(doc, "//Consigne/Final", repos);
         string dossier = Path.Combine(appdata, "telvoro", "d_cca");
         Directory.CreateDirectory(dossier);
         StringBuilder s = new StringBuilder();
@@ -48,7 +56,11 @@ static class D_CCA
         s.Append("  <PasTemps>" + te.ToString(CultureInfo.InvariantCulture) + "</PasTemps>\n");
         s.Append("  <colonne>\n    <numero>1</numero>\n    <nom>Consigne</nom>\n    <unite>inc</unite>\n    <couleur>FF0000</couleur>\n");
         for (int k = 0; k < 100; k++)
-            s.Append("    <point>" + (k * te < retard ? repos : echelon).ToString(CultureInfo.InvariantCulture) + "</point>\n");
+        {
+            double v = k * te < retard ? repos : echelon + rampe * (k * te - retard);
+            if (final != repos && (final - v) * rampe < 0) v = final;
+            s.Append("    <point>" + v.ToString(CultureInfo.InvariantCulture) + "</point>\n");
+        }
         s.Append("  </colonne>\n</courbe>\n");
         File.WriteAllText(Path.Combine(dossier, "d_cca_c.xml"), s.ToString());
         Console.WriteLine("D_CCA: " + titre + " enregistre");

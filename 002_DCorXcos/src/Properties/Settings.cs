@@ -78,10 +78,11 @@ namespace D_CorXcos.Properties
             set { this["notice"] = value; }
         }
 
-        [UserScopedSetting, DefaultSettingValue("Scilab 6.1")]
+        // Mono enregistre vide une valeur par defaut jamais changee : vide designe "Scilab 6.1"
+        [UserScopedSetting, DefaultSettingValue("")]
         public string Scilab
         {
-            get { return (string)this["Scilab"]; }
+            get { string s = (string)this["Scilab"]; return s != "" ? s : "Scilab 6.1"; }
             set { this["Scilab"] = value; }
         }
     }
