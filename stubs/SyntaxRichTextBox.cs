@@ -60,6 +60,13 @@ namespace D_CorXcos
             SelectionColor = c;
         }
 
+        // Mono drops the colours given before the window exists
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ProcessAllLines();
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);

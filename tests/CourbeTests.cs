@@ -51,6 +51,40 @@ namespace D_Scil.Tests
         }
 
         [Fact]
+        public void PanneauAgitSurLeTraceDeFichierCourbe()
+        {
+            Ui.Run(() =>
+            {
+                TreeCourbeParam c_param;
+                MainWindow w = AvecCourbes(out c_param);
+                try
+                {
+                    // Fichier > Courbe avec E1, puis Editer sur son noeud pour ajouter E2
+                    Ui.Modal(() => Ui.Appelle(w, "courbeToolStripMenuItem1_Click", null, EventArgs.Empty), d =>
+                    {
+                        ((EditCourbe)d).listCourbes.SetItemChecked(0, true);
+                        ((Button)d.AcceptButton).PerformClick();
+                    });
+                    CourbeControl cc = (CourbeControl)w.tabControl1.SelectedTab.Controls[0];
+                    TreeView tree = Ui.Champ<TreeView>(c_param, "treeCourbe");
+                    tree.SelectedNode = tree.Nodes[0];
+                    Ui.Modal(() => Ui.Appelle(c_param, "editerToolStripMenuItem_Click", null, EventArgs.Empty), d =>
+                    {
+                        ((EditCourbe)d).listCourbes.SetItemChecked(1, true);
+                        ((Button)d.AcceptButton).PerformClick();
+                    });
+                    Assert.Equal(new[] { "E1", "E2" }, cc.zed_c.GraphPane.CurveList.Select(c => c.Label.Text).ToArray());
+                    // Supprimer sur le noeud de E1 : la courbe quitte le trace et l'arbre
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Ui.Appelle(c_param, "supprimerToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "E2" }, cc.zed_c.GraphPane.CurveList.Select(c => c.Label.Text).ToArray());
+                    Assert.Equal(new[] { "E2" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                }
+                finally { w.Close(); }
+            });
+        }
+
+        [Fact]
         public void ListeSauveeEtRechargee()
         {
             Ui.Run(() =>

@@ -29,6 +29,12 @@ namespace D_Scil.Tests
                     Assert.Equal(new[] { "int a;", "int b;" }, File.ReadAllLines(f));
                     // version d'evaluation : la sauvegarde reste comme le code la laisse
                     Assert.False(Ui.Champ<ToolStripMenuItem>(w, "sauvegarderToolStripMenuItem").Enabled);
+                    // Imprimer sans imprimante : la boite d'impression, OK, puis le message
+                    string message = null;
+                    Ui.Modal(() => Ui.Appelle(w, "Imprimer", null, EventArgs.Empty),
+                        d => ((Button)d.AcceptButton).PerformClick(),
+                        d => { message = d.GetType().Name; d.Close(); });
+                    Assert.Equal("MessageBoxForm", message);
                     Ui.Appelle(w, "FermerTout", null, EventArgs.Empty);
                     Assert.Equal(0, w.tabControl1.TabCount);
                 }
@@ -41,14 +47,22 @@ namespace D_Scil.Tests
         {
             Ui.Run(() =>
             {
-                LineNumberText lnt = new LineNumberText();
-                lnt.TextC.Text = "int x; // commentaire int";
+                // ouvert avant que la boite ait sa fenetre, comme Fichier > Ouvrir, puis affiche
+                string f = Path.Combine(Outils.Temp(), "c.c");
+                File.WriteAllText(f, "int x; // commentaire int");
+                LineNumberText lnt = new LineNumberText { Dock = DockStyle.Fill };
+                lnt.Load(f);
+                Form fen = new Form();
+                fen.Controls.Add(lnt);
+                fen.Show();
+                Application.DoEvents();
                 lnt.TextC.Select(0, 3);
                 Assert.Equal(Color.Blue.ToArgb(), lnt.TextC.SelectionColor.ToArgb());
                 lnt.TextC.Select(4, 1);
                 Assert.NotEqual(Color.Blue.ToArgb(), lnt.TextC.SelectionColor.ToArgb());
                 lnt.TextC.Select(lnt.TextC.Text.Length - 3, 3);
                 Assert.Equal(Color.Green.ToArgb(), lnt.TextC.SelectionColor.ToArgb());
+                fen.Close();
             });
         }
     }

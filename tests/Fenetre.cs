@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -45,6 +46,30 @@ namespace D_Scil.Tests
             Application.DoEvents();
             Application.DoEvents();
             return Program._mainwindow;
+        }
+
+        /// <summary>
+        /// Execute corps en repondant dans l'ordre aux boites modales qu'il ouvre ; une boite de plus est fermee.
+        /// </summary>
+        public static void Modal(Action corps, params Action<Form>[] reponses)
+        {
+            int n = 0;
+            List<Form> vues = new List<Form>();
+            using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                t.Tick += delegate
+                {
+                    foreach (Form d in Application.OpenForms)
+                        if (d.Modal && d.Visible && !vues.Contains(d))
+                        {
+                            vues.Add(d);
+                            if (n < reponses.Length) reponses[n++](d); else d.Close();
+                            break;
+                        }
+                };
+                t.Start();
+                corps();
+            }
         }
 
         public static T Champ<T>(object o, string nom)

@@ -91,7 +91,11 @@ namespace D_CorXcos
             doc.PrintPage += ImprimePage;
             PrintDialog dlg = new PrintDialog { Document = doc, UseEXDialog = true };
             if (dlg.ShowDialog() == DialogResult.OK)
-                doc.Print();
+            {
+                // sans imprimante, le message est montre comme pour les courbes
+                try { doc.Print(); }
+                catch (Exception e) { MessageBox.Show(e.Message); }
+            }
         }
 
         void ImprimePage(object sender, PrintPageEventArgs e)

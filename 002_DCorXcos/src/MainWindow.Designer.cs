@@ -1712,6 +1712,7 @@ namespace D_CorXcos {
                 tabControl1.SelectedTab = tp;
                 tabControl2.SelectedTab = tabControl2.TabPages[1];
                 c_param.UpdateCourbe(null, cb.Courbes);
+                c_param.courbe_current = cb_c;
             }
         }
 

@@ -29,7 +29,7 @@ namespace D_CorXcos.Control {
 		private System.Windows.Forms.ToolStripMenuItem sauToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem chargerToolStripMenuItem;
 		private ListCourbes l_courbes;
-		private CourbeControl courbe_current;
+		internal CourbeControl courbe_current;
 		private System.ComponentModel.IContainer components;
 
 		/// <summary>
@@ -350,9 +350,9 @@ namespace D_CorXcos.Control {
 								if (cp_rem != null) {
 									courbe_current.Params.Remove(cp_rem);
 									courbe_current.AddCourbe();
-									// Removing Tn changes the collection being enumerated, so the
-									// loop must stop here.
-									treeCourbe.Nodes.Remove(Tn);
+									// Removing Tn from its parent changes the collection being
+									// enumerated, so the loop must stop here.
+									Tn.Remove();
 									break;
 								}   
 							}   
