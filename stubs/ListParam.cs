@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace DidalabControl
@@ -67,7 +66,8 @@ namespace DidalabControl
         static string Valeur(Control c)
         {
             NumericUpDown n = c as NumericUpDown;
-            if (n != null) return n.Value.ToString(CultureInfo.InvariantCulture);
+            // in the current culture, as the callers read it (Convert.ToDouble)
+            if (n != null) return n.Value.ToString();
             ComboBox cb = c as ComboBox;
             if (cb != null) return cb.SelectedItem == null ? "" : cb.SelectedItem.ToString();
             return c.Text;
@@ -118,8 +118,12 @@ namespace DidalabControl
                 ComboBox cb = pv.editeur as ComboBox;
                 if (pv.tab_param[0] == nom && cb != null)
                 {
+                    // the row keeps its value when the new choices hold it, else takes the first
+                    string v = pv.tab_param[1];
                     cb.Items.Clear();
                     if (liste != null) cb.Items.AddRange(liste);
+                    if (cb.Items.Contains(v)) cb.SelectedItem = v;
+                    else if (cb.Items.Count > 0) cb.SelectedIndex = 0;
                 }
             }
         }

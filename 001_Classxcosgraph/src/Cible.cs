@@ -31,6 +31,7 @@ namespace Class_xcos_graph
 		private ServoMeca s_meca;
 		private Irpi s_irpi;
 		private CibleCCA s_cca;
+		[XmlIgnore]
 		public ArrayList l_variable;
 		private ArrayList l_process;
 

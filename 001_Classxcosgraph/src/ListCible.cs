@@ -156,6 +156,7 @@ namespace Class_xcos_graph
             }
         }
 
+        [XmlIgnore]
         public ArrayList a_cible
         {
             get

@@ -26,8 +26,10 @@ namespace D_CorXcos.b_dialog
                 comboBox2.Items.Clear();
                 string[] l = c_current == null ? null : c_current.TabUnite(comboBox1.SelectedItem.ToString());
                 if (l != null) comboBox2.Items.AddRange(l);
+                if (comboBox2.Items.Count > 0) comboBox2.SelectedIndex = 0;
             };
-            Boutons();
+            // OK ne ferme qu'une fois une variable choisie
+            Boutons("OK", false).Click += delegate { if (comboBox1.SelectedItem != null) DialogResult = DialogResult.OK; };
         }
     }
 }
