@@ -147,11 +147,11 @@ namespace D_Scil.Tests
                     string texte = File.ReadAllText(EditCible.Fichier.Replace('\\', '/'));
                     // chaque cible et chaque variable une seule fois, comme dans le fichier livre
                     Assert.Equal(2, texte.Split(new[] { "<Cible>" }, StringSplitOptions.None).Length - 1);
-                    Assert.Equal(6, texte.Split(new[] { "<VarCible>" }, StringSplitOptions.None).Length - 1);
+                    Assert.Equal(7, texte.Split(new[] { "<VarCible>" }, StringSplitOptions.None).Length - 1);
                     Assert.DoesNotContain("l_variable", texte);
                     ListCible l = (ListCible)new XmlSerializer(typeof(ListCible)).Deserialize(new StringReader(texte));
                     Assert.Equal(new[] { "EID210_TP", "EP660" }, l.a_cible.Cast<Cible>().Select(c => c.Nom).ToArray());
-                    Assert.Equal(new[] { "I_Consigne_BF", "I_Mesure_BF", "S_Reg_SCor", "S_Ecart" }, l.LitCible("EID210_TP").v_cible.Select(v => v.cca).ToArray());
+                    Assert.Equal(new[] { "I_Consigne_BF", "I_Mesure_BF", "S_Reg_SCor", "S_Ecart", "I_Evt" }, l.LitCible("EID210_TP").v_cible.Select(v => v.cca).ToArray());
                 }
                 finally { Settings.Default.cible = dossier; }
             });

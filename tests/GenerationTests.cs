@@ -182,5 +182,134 @@ namespace D_Scil.Tests
             Assert.Equal("S1", cor.ListErreur.Single().Text);
             Assert.Equal("Il manque des liaisons!", cor.ListErreur.Single().SubItems[1].Text);
         }
+
+        static string Par(params string[] nv)
+        {
+            string r = "";
+            for (int i = 0; i < nv.Length; i += 2)
+                r += "<Param><nom>" + nv[i] + "</nom><value>" + nv[i + 1] + "</value></Param>";
+            return r;
+        }
+
+        // E1 -> bloc -> S1, genere ; rend le texte du .c
+        static string UnBloc(string dossier, string nom, string param)
+        {
+            string f = Diagramme(dossier, Bloc("IN_f", "E1", Pin("input_1", 1)) + Bloc(nom, nom + "_2", Pin("pin_1", 1) + Pin("pout_1", 2), param)
+                + Bloc("OUT_f", "S1", Pin("output_1", 2)));
+            return Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), dossier);
+        }
+
+        [Fact]
+        public void ClrDuDeuxiemeOrdreDiscretise()
+        {
+            // 1/(s^2+3s+2) : A=[0 1;-2 -3] (colonne par colonne), B=[0;1], C=[1 0], D=0, Te=0.01 s
+            string c = UnBloc(Outils.Temp(), "CLR", Par("rpar_1", "0", "rpar_2", "-2", "rpar_3", "1", "rpar_4", "-3", "rpar_5", "0", "rpar_6", "1",
+                "rpar_7", "1", "rpar_8", "0", "rpar_9", "0", "state_1", "0", "state_2", "0"));
+            // F=exp(A.Te)=[0.9999 0.00985;-0.0197 0.9703], G=[0.0000493;0.00985], a l'echelle 2048
+            Assert.Contains("#define CLR_2_S 2", c);
+            Assert.Contains("#define CLR_2_M 2048", c);
+            Assert.Contains("const long CLR_2_F[ CLR_2_S*CLR_2_S] = { 2048,20,-40,1987, };", c);
+            Assert.Contains("const long CLR_2_G[ CLR_2_S] = { 0,20 };", c);
+            Assert.Contains("CLR_2u=Link_1;", c);
+            Assert.Contains("Link_2=(CLR_2_Mat_D*CLR_2u)/2048;", c);
+        }
+
+        [Fact]
+        public void ClrIntegrateurPI()
+        {
+            // (1+s)/s : A=[0] non inversible, B=[1], C=[1], D=1 ; F=1, G=Te=0.01
+            string c = UnBloc(Outils.Temp(), "CLR", Par("rpar_1", "0", "rpar_2", "1", "rpar_3", "1", "rpar_4", "1", "state_1", "0"));
+            Assert.Contains("const long CLR_2_F[ CLR_2_S*CLR_2_S] = { 2048 };", c);
+            Assert.Contains("const long CLR_2_G[ CLR_2_S] = { 20 };", c);
+            Assert.Contains("const long CLR_2_Mat_D = { 256 };", c);
+        }
+
+        [Fact]
+        public void DlrDansUneSomme()
+        {
+            // 0.5/(z-0.5) puis BIGSOM_f [1;-1] : y(k)=0.5.u(k-1)+0.5.y(k-1), S1=y-E2
+            string d = Outils.Temp();
+            string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1)) + Bloc("IN_f", "E2", Pin("input_2", 4))
+                + Bloc("DLR", "DLR_2", Pin("pin_1", 1) + Pin("pout_1", 2), Par("a_1", "-0.5", "a_2", "1", "b_1", "0.5"))
+                + Bloc("BIGSOM_f", "BIGSOM_f_3", Pin("pin_1", 2) + Pin("pin_2", 4) + Pin("pout_1", 3), Par("rpar_1", "1", "rpar_2", "-1"))
+                + Bloc("OUT_f", "S1", Pin("output_1", 3)));
+            string c = Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
+            Assert.Contains("const long DLR_2_A[ DLR_2_NA] = { -512,1024 };", c);
+            Assert.Contains("const long DLR_2_B[ DLR_2_NB] = { 512 };", c);
+            Assert.Contains("DLR_2u[DLR_2_NA-1]=Link_1;", c);
+            Assert.Contains("Link_3=Link_3 + Link_2;", c);
+            Assert.Contains("Link_3=Link_3 - Link_4;", c);
+        }
+
+        [Fact]
+        public void GainFractionnaireDansUneSomme()
+        {
+            // 0.3 = 16/53 : la division ne porte que sur le terme du gain
+            string d = Outils.Temp();
+            string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1)) + Bloc("IN_f", "E2", Pin("input_2", 4))
+                + Bloc("GAINBLK_f", "GAINBLK_f_2", Pin("pin_1", 1) + Pin("pout_1", 2), Par("rpar_1", "0.3"))
+                + Bloc("SUMMATION", "SUMMATION_3", Pin("pin_1", 2) + Pin("pin_2", 4) + Pin("pout_1", 3), Par("ipar_1", "1", "ipar_2", "1"))
+                + Bloc("OUT_f", "S1", Pin("output_1", 3)));
+            string c = Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
+            Assert.Contains("Link_2=(Link_1*16);", c);
+            Assert.Contains("Link_3=Link_3 + (Link_2)/53;", c);
+            Assert.Contains("Link_3=Link_3 + Link_4;", c);
+        }
+
+        [Fact]
+        public void TableDInterpolation()
+        {
+            string c = UnBloc(Outils.Temp(), "LOOKUP_f", Par("rpar_1", "0", "rpar_2", "100", "rpar_3", "200", "rpar_4", "0", "rpar_5", "50", "rpar_6", "400"));
+            Assert.Contains("#define LOOKUP_f_2_N 3", c);
+            Assert.Contains("const long LOOKUP_f_2_X[ LOOKUP_f_2_N] = { 0 ,100 ,200 , };", c);
+            Assert.Contains("const long LOOKUP_f_2_Y[ LOOKUP_f_2_N] = { 0 ,50 ,400 , };", c);
+            Assert.Contains("LOOKUP_f_2u=Link_1;", c);
+        }
+
+        [Fact]
+        public void SuperBlocParUnSplitAvecClr()
+        {
+            // E1 -> split -> (superbloc [1/(1+s)] -> S1, S2) ; le CLR interne est discretise
+            string d = Outils.Temp();
+            string interne = Bloc("IN_f", "E_in", Pin("input_1", 5)) + Bloc("CLR", "CLR_6", Pin("pin_1", 5) + Pin("pout_1", 6),
+                Par("rpar_1", "-1", "rpar_2", "1", "rpar_3", "1", "rpar_4", "0", "state_1", "0")) + Bloc("OUT_f", "S_out", Pin("output_1", 6));
+            string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1))
+                + Bloc("SPLIT_f", "SPLIT_f_3", Pin("pin_1", 1) + Pin("pout_1", 11) + Pin("pout_2", 12))
+                + "<Block><block_name>SUPER_f</block_name><sim_name>SUPER_f_2</sim_name>" + Pin("pin_1", 11) + Pin("pout_1", 2)
+                + "<Diagram>" + interne + "</Diagram></Block>" + Bloc("OUT_f", "S1", Pin("output_1", 2)) + Bloc("OUT_f", "S2", Pin("output_2", 12)));
+            string c = Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
+            Assert.Contains("Link_f_2_5=Link_1;", c);
+            // F=exp(-0.01)=0.99005, G=1-exp(-0.01)=0.00995, a l'echelle 2048
+            Assert.Contains("#define CLR_6_M 2048", c);
+            Assert.Contains("const long CLR_6_F[ CLR_6_S*CLR_6_S] = { 2028 };", c);
+            Assert.Contains("const long CLR_6_G[ CLR_6_S] = { 20 };", c);
+        }
+
+        [Fact]
+        public void EntreeEvenementSurLaVariableEvin()
+        {
+            string d = Outils.Temp();
+            string f = Diagramme(d, Bloc("CLKINV_f", "CLKINV_f_1", Pin("inclk_1", 1)) + Bloc("IN_f", "E1", Pin("input_1", 2)) + Bloc("OUT_f", "S1", Pin("output_1", 2)));
+            Cible cb = Outils.CibleExemple();
+            Assert.Contains("I_Evt", cb.TabVar("EVIN"));
+            cb.SetVariable("I_Evt", "CLKINV_f_1", "inc");
+            string c = Genere(Prepare(f), cb, Outils.Data("bibliotheque"), d);
+            Assert.Contains("#define CLKINV_f_1 I_Evt", File.ReadAllText(Path.Combine(d, "essai.h")));
+            Assert.Contains("#define Ev_1  EV0.bit.b0", c);
+            Assert.Contains("Ev_1=CLKINV_f_1;", c);
+        }
+
+        [Fact]
+        public void BibliothequeManquanteDansUnSuperBloc()
+        {
+            string d = Outils.Temp();
+            Correcteur cor = Prepare(Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1))
+                + "<Block><block_name>SUPER_f</block_name><sim_name>SUPER_f_2</sim_name>" + Pin("pin_1", 1) + Pin("pout_1", 2)
+                + "<Diagram>" + Bloc("IN_f", "E_in", Pin("input_1", 5)) + Bloc("INCONNU_f", "INCONNU_f_3", Pin("pin_1", 5) + Pin("pout_1", 6))
+                + Bloc("OUT_f", "S_out", Pin("output_1", 6)) + "</Diagram></Block>" + Bloc("OUT_f", "S1", Pin("output_1", 2))));
+            cor.LoadBiblio(Outils.Data("bibliotheque"));
+            Assert.True(cor.IsErreur);
+            Assert.Equal("INCONNU_f_3", cor.ListErreur.Single().Text);
+        }
     }
 }

@@ -79,7 +79,7 @@ namespace D_Scil.Tests
                 Catalogue_fct cat = new Catalogue_fct();
                 cat.Show();
                 Application.DoEvents();
-                Assert.Equal(new[] { "CONST_m", "GAINBLK_f", "IN_f", "OUT_f", "SUMMATION" },
+                Assert.Equal(new[] { "BIGSOM_f", "CLKINV_f", "CLR", "CONST_m", "DLR", "GAINBLK_f", "INTRPLBLK_f", "IN_f", "LOOKUP_f", "OUT_f", "SUMMATION" },
                     cat.listView1.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(s => s, StringComparer.Ordinal).ToArray());
                 cat.textRecherche.Text = "gain";
                 Assert.Equal("GAINBLK_f", cat.listView1.Items.Cast<ListViewItem>().Single().Text);

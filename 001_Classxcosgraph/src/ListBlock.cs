@@ -54,13 +54,17 @@ namespace Class_xcos_graph
 		
 		/// <summary>
 		/// Walks into sub-diagrams; a block whose library cannot be loaded is recorded as error
-		/// kind 2, and pin dividers are set only when no block at this level has failed.
+		/// kind 2, at its level and the levels above, and pin dividers are set only when no block
+		/// at this level has failed.
 		/// </summary>
 		public void LoadBiblio(string path)
 		{
 			foreach(Block b in l_block)
 				if(b.IsDiagram)
+				{
 					b.DIAGRAM.LoadBiblio(path);
+					l_erreur.AddRange(((ListBlock)b.DIAGRAM).l_erreur);
+				}
 				else
 					if(!b.LoadBibliXcos(path))
 						l_erreur.Add(new ErreurBlock(b,2));
@@ -574,6 +578,10 @@ namespace Class_xcos_graph
 					ChangePin(s.output[0],s.input);
 					ChangePin(s.output[1],s.input);
 				}
+				// les entrees/sorties d'un superbloc prennent le nom de leur nouvelle liaison
+				foreach(Block b in l_block)
+					if(b.IsDiagram)
+						b.DIAGRAM.SetPinIO(b);
 				foreach(Block b in l_block_split)
 				this.l_block.Remove(b);
 			}

@@ -31,7 +31,7 @@ namespace Class_xcos_graph
 		}
 		/// <summary>
 		/// Runs every parameter's substitution over l. DivCurrent ends up holding the Frac of the
-		/// last parameter only, or 1 when the list is empty.
+		/// last parameter that the line uses, or 1 when it uses none.
 		/// </summary>
 		public string ValeurParam(string l, ListLiaisonDiv ld)
 		{
@@ -39,8 +39,9 @@ namespace Class_xcos_graph
 			_div_current=1;
 			foreach (Param p in a_par)
 			{
+				bool utilise=r.Contains(p.nom_p);
 				r=p.ReplaceParam(r, ld);
-				_div_current=p.Frac;
+				if (utilise) _div_current=p.Frac;
 			}
 			// The typed block, if one is set, rewrites gains after all plain substitutions are
 			// done.

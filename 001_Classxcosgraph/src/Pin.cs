@@ -555,8 +555,9 @@ namespace Class_xcos_graph
 				if(ld != null)
 					{
 					// Only the operand holding the pin name is wrapped in the division, e.g.
-					// "Link3_7" with div 4 becomes "(Link3_7)/4".
-					string[] s_link = ligne.Split(new char[] { '=','+','-',';'});
+					// "Link3_7" with div 4 becomes "(Link3_7)/4"; a space also ends an operand,
+					// as before a sign that a block's parameter writes later.
+					string[] s_link = ligne.Split(new char[] { '=','+','-',';',' '});
 					string l2 = new_name,l3 = "";
 					foreach(string l in s_link)
 						{

@@ -62,9 +62,15 @@ namespace Class_xcos_graph
 		public void Calcul()
 		{
 			Console.WriteLine("Calcul...");
-			foreach(Block b in l_block)
+			Calcul(l_block);
+		}
+		void Calcul(System.Collections.ArrayList l)
+		{
+			foreach(Block b in l)
 			{
 				b.ListParam.Calcul(c_cor);
+				if(b.IsDiagram)
+					Calcul(b.DIAGRAM.l_block);
 			}
 		}
 		// affichage sur l'arborecence

@@ -222,17 +222,30 @@ namespace Class_xcos_graph.matrice
 		}
 	}//Transpose
 	
+	/// <summary>
+	/// Exponentielle de la matrice (carree) : serie de Taylor de A/2^s, puis s elevations au carre
+	/// </summary>
 	public Matrice Exp
 	{
 		get{
-			Matrice exp=new Matrice(_nb_lignes,_nb_colonnes);
-		 			  for(int i=0;i<exp._nb_lignes;i++)
-		 			    for(int j=0;j<exp._nb_colonnes;j++)
-		 			    {
-		 			     //ne pas multiplier par c_int--> traitement dans V_Int pour avoir les valeurs decimales exactes
-		 			     	exp[i,j]=Math.Exp(this[i,j]);
-		 			    }
-		 			  return exp;
+			//ne pas multiplier par c_int--> traitement dans V_Int pour avoir les valeurs decimales exactes
+			double norme=0;
+			for(int i=0;i<_nb_lignes;i++)
+				for(int j=0;j<_nb_colonnes;j++)
+					norme=Math.Max(norme,Math.Abs(this[i,j]));
+			int s=0;
+			while(norme>0.5){norme/=2;s++;}
+			Matrice a=this*Math.Pow(2,-s);
+			Matrice terme=new MatriceI(_nb_lignes);
+			Matrice exp=new MatriceI(_nb_lignes);
+			for(int k=1;k<20;k++)
+			{
+				terme=(terme*a)*(1.0/k);
+				exp=exp+terme;
+			}
+			for(int i=0;i<s;i++)
+				exp=exp*exp;
+			return exp;
 		}
 	}
 	

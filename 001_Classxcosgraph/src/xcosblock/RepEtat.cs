@@ -171,8 +171,9 @@ namespace Class_xcos_graph.xcosblock
 		}
 		/// <summary>
 		/// A continuous block is discretized with sampling period Te: F=exp(Te*A) and
-		/// G=A^-1*(F-I)*B. A must be invertible. The type then becomes discrete, so a second call
-		/// only rescales and does not discretize again.
+		/// G=sum(A^n*Te^(n+1)/(n+1)!)*B, which is A^-1*(F-I)*B and holds for a singular A too
+		/// (an integrator). The type then becomes discrete, so a second call only rescales and
+		/// does not discretize again.
 		/// </summary>
 		public void Calcul(Cible c)
 		{
@@ -183,17 +184,14 @@ namespace Class_xcos_graph.xcosblock
 				Console.WriteLine("F=["+mFTe.ToString()+"]");
 				mFTe=mFTe.Exp;
 				Console.WriteLine("F=["+mFTe.ToString()+"]");
-				// G=exp(te*A)-I
-				Matrice i=new MatriceI(m_A.NbColonnes);
-				Matrice mGTe=mFTe-i;
-				Console.WriteLine("G=["+mGTe.ToString()+"]");
-				// The inverse is taken from the continuous A before m_A is overwritten with F two
-				// steps below.
-				Matrice a_1=m_A.Inverse;
-				Console.WriteLine("A^-1=["+a_1.ToString()+"]");
-				// B=A^-1.G.B
-				mGTe=a_1*mGTe;
-				Console.WriteLine("G=["+mGTe.ToString()+"]");
+				// G=somme(A^n.Te^(n+1)/(n+1)!).B, pris sur le A continu avant que m_A devienne F
+				Matrice terme=new MatriceI(m_A.NbColonnes)*c.Periode_Echant;
+				Matrice mGTe=terme;
+				for(int n=1;n<30;n++)
+				{
+					terme=(terme*m_A)*(c.Periode_Echant/(n+1));
+					mGTe=mGTe+terme;
+				}
 				mGTe*=m_B;
 				Console.WriteLine("G=["+mGTe.ToString()+"]");
 				m_A=mFTe;

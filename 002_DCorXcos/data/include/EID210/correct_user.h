@@ -3,4 +3,5 @@
 #ifndef CORRECT_USER_H
 #define CORRECT_USER_H
 extern short I_Consigne_BF, I_Mesure_BF, S_Reg_SCor, S_Ecart;
+extern unsigned short I_Evt;
 #endif

@@ -15,3 +15,4 @@ I_Consigne_BF = 0x40000;
 I_Mesure_BF = 0x40002;
 S_Reg_SCor = 0x40004;
 S_Ecart = 0x40006;
+I_Evt = 0x40008;
