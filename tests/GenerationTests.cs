@@ -111,6 +111,13 @@ namespace D_Scil.Tests
             return "<Pin><name>" + nom + "</name><link>" + lien + "</link></Pin>";
         }
 
+        // superbloc SUPER_f_2 : entree sur la liaison donnee, sortie sur la liaison 2
+        static string SuperBloc(int entree, string interne)
+        {
+            return "<Block><block_name>SUPER_f</block_name><sim_name>SUPER_f_2</sim_name>" + Pin("pin_1", entree) + Pin("pout_1", 2)
+                + "<Diagram>" + interne + "</Diagram></Block>";
+        }
+
         [Fact]
         public void BouclePourDUnFichierBloc()
         {
@@ -143,8 +150,7 @@ namespace D_Scil.Tests
             string interne = Bloc("IN_f", "E_in", Pin("input_1", 5)) + Bloc("GAINBLK_f", "GAINBLK_f_3", Pin("pin_1", 5) + Pin("pout_1", 6),
                 "<Param><nom>rpar_1</nom><value>3</value></Param>") + Bloc("OUT_f", "S_out", Pin("output_1", 6));
             string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1))
-                + "<Block><block_name>SUPER_f</block_name><sim_name>SUPER_f_2</sim_name>" + Pin("pin_1", 1) + Pin("pout_1", 2)
-                + "<Diagram>" + interne + "</Diagram></Block>" + Bloc("OUT_f", "S1", Pin("output_1", 2)));
+                + SuperBloc(1, interne) + Bloc("OUT_f", "S1", Pin("output_1", 2)));
             string c = Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
             // liaisons internes prefixees par le numero du superbloc
             Assert.Contains("int Link_f_2_6;", c);
@@ -199,6 +205,17 @@ namespace D_Scil.Tests
             return Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), dossier);
         }
 
+        // E1 -> bloc -> somme (avec E2) -> S1, genere ; rend le texte du .c
+        static string DansUneSomme(string nom, string param, string somme, string param_somme)
+        {
+            string d = Outils.Temp();
+            string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1)) + Bloc("IN_f", "E2", Pin("input_2", 4))
+                + Bloc(nom, nom + "_2", Pin("pin_1", 1) + Pin("pout_1", 2), param)
+                + Bloc(somme, somme + "_3", Pin("pin_1", 2) + Pin("pin_2", 4) + Pin("pout_1", 3), param_somme)
+                + Bloc("OUT_f", "S1", Pin("output_1", 3)));
+            return Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
+        }
+
         [Fact]
         public void ClrDuDeuxiemeOrdreDiscretise()
         {
@@ -228,12 +245,7 @@ namespace D_Scil.Tests
         public void DlrDansUneSomme()
         {
             // 0.5/(z-0.5) puis BIGSOM_f [1;-1] : y(k)=0.5.u(k-1)+0.5.y(k-1), S1=y-E2
-            string d = Outils.Temp();
-            string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1)) + Bloc("IN_f", "E2", Pin("input_2", 4))
-                + Bloc("DLR", "DLR_2", Pin("pin_1", 1) + Pin("pout_1", 2), Par("a_1", "-0.5", "a_2", "1", "b_1", "0.5"))
-                + Bloc("BIGSOM_f", "BIGSOM_f_3", Pin("pin_1", 2) + Pin("pin_2", 4) + Pin("pout_1", 3), Par("rpar_1", "1", "rpar_2", "-1"))
-                + Bloc("OUT_f", "S1", Pin("output_1", 3)));
-            string c = Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
+            string c = DansUneSomme("DLR", Par("a_1", "-0.5", "a_2", "1", "b_1", "0.5"), "BIGSOM_f", Par("rpar_1", "1", "rpar_2", "-1"));
             Assert.Contains("const long DLR_2_A[ DLR_2_NA] = { -512,1024 };", c);
             Assert.Contains("const long DLR_2_B[ DLR_2_NB] = { 512 };", c);
             Assert.Contains("DLR_2u[DLR_2_NA-1]=Link_1;", c);
@@ -245,12 +257,7 @@ namespace D_Scil.Tests
         public void GainFractionnaireDansUneSomme()
         {
             // 0.3 = 16/53 : la division ne porte que sur le terme du gain
-            string d = Outils.Temp();
-            string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1)) + Bloc("IN_f", "E2", Pin("input_2", 4))
-                + Bloc("GAINBLK_f", "GAINBLK_f_2", Pin("pin_1", 1) + Pin("pout_1", 2), Par("rpar_1", "0.3"))
-                + Bloc("SUMMATION", "SUMMATION_3", Pin("pin_1", 2) + Pin("pin_2", 4) + Pin("pout_1", 3), Par("ipar_1", "1", "ipar_2", "1"))
-                + Bloc("OUT_f", "S1", Pin("output_1", 3)));
-            string c = Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
+            string c = DansUneSomme("GAINBLK_f", Par("rpar_1", "0.3"), "SUMMATION", Par("ipar_1", "1", "ipar_2", "1"));
             Assert.Contains("Link_2=(Link_1*16);", c);
             Assert.Contains("Link_3=Link_3 + (Link_2)/53;", c);
             Assert.Contains("Link_3=Link_3 + Link_4;", c);
@@ -275,8 +282,7 @@ namespace D_Scil.Tests
                 Par("rpar_1", "-1", "rpar_2", "1", "rpar_3", "1", "rpar_4", "0", "state_1", "0")) + Bloc("OUT_f", "S_out", Pin("output_1", 6));
             string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1))
                 + Bloc("SPLIT_f", "SPLIT_f_3", Pin("pin_1", 1) + Pin("pout_1", 11) + Pin("pout_2", 12))
-                + "<Block><block_name>SUPER_f</block_name><sim_name>SUPER_f_2</sim_name>" + Pin("pin_1", 11) + Pin("pout_1", 2)
-                + "<Diagram>" + interne + "</Diagram></Block>" + Bloc("OUT_f", "S1", Pin("output_1", 2)) + Bloc("OUT_f", "S2", Pin("output_2", 12)));
+                + SuperBloc(11, interne) + Bloc("OUT_f", "S1", Pin("output_1", 2)) + Bloc("OUT_f", "S2", Pin("output_2", 12)));
             string c = Genere(Prepare(f), Outils.CibleExemple(), Outils.Data("bibliotheque"), d);
             Assert.Contains("Link_f_2_5=Link_1;", c);
             // F=exp(-0.01)=0.99005, G=1-exp(-0.01)=0.00995, a l'echelle 2048
@@ -304,9 +310,8 @@ namespace D_Scil.Tests
         {
             string d = Outils.Temp();
             Correcteur cor = Prepare(Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1))
-                + "<Block><block_name>SUPER_f</block_name><sim_name>SUPER_f_2</sim_name>" + Pin("pin_1", 1) + Pin("pout_1", 2)
-                + "<Diagram>" + Bloc("IN_f", "E_in", Pin("input_1", 5)) + Bloc("INCONNU_f", "INCONNU_f_3", Pin("pin_1", 5) + Pin("pout_1", 6))
-                + Bloc("OUT_f", "S_out", Pin("output_1", 6)) + "</Diagram></Block>" + Bloc("OUT_f", "S1", Pin("output_1", 2))));
+                + SuperBloc(1, Bloc("IN_f", "E_in", Pin("input_1", 5)) + Bloc("INCONNU_f", "INCONNU_f_3", Pin("pin_1", 5) + Pin("pout_1", 6))
+                + Bloc("OUT_f", "S_out", Pin("output_1", 6))) + Bloc("OUT_f", "S1", Pin("output_1", 2))));
             cor.LoadBiblio(Outils.Data("bibliotheque"));
             Assert.True(cor.IsErreur);
             Assert.Equal("INCONNU_f_3", cor.ListErreur.Single().Text);

@@ -63,7 +63,7 @@ namespace Class_xcos_graph
 				if(b.IsDiagram)
 				{
 					b.DIAGRAM.LoadBiblio(path);
-					l_erreur.AddRange(((ListBlock)b.DIAGRAM).l_erreur);
+					l_erreur.AddRange(b.DIAGRAM.l_erreur);
 				}
 				else
 					if(!b.LoadBibliXcos(path))
