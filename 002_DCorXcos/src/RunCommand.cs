@@ -52,8 +52,9 @@ namespace D_CorXcos
             {
                 using (Process p = Process.Start(psi))
                 {
-                    string err = p.StandardError.ReadToEndAsync().Result;
-                    sortie = p.StandardOutput.ReadToEnd() + err;
+                    // les deux flux sont lus ensemble : un flux plein ne bloque pas la commande
+                    System.Threading.Tasks.Task<string> err = p.StandardError.ReadToEndAsync();
+                    sortie = p.StandardOutput.ReadToEnd() + err.Result;
                     p.WaitForExit();
                     return p.ExitCode;
                 }
