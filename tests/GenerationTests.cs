@@ -271,6 +271,9 @@ namespace D_Scil.Tests
             Assert.Contains("const long LOOKUP_f_2_X[ LOOKUP_f_2_N] = { 0 ,100 ,200 , };", c);
             Assert.Contains("const long LOOKUP_f_2_Y[ LOOKUP_f_2_N] = { 0 ,50 ,400 , };", c);
             Assert.Contains("LOOKUP_f_2u=Link_1;", c);
+            // Xcos nomme le bloc INTRPLBLK_f_<n> : son nom, qui contient BLK, n'est place qu'une fois
+            c = UnBloc(Outils.Temp(), "INTRPLBLK_f", Par("rpar_1", "-100", "rpar_2", "0", "rpar_3", "100", "rpar_4", "50", "rpar_5", "0", "rpar_6", "50"));
+            Assert.Contains("for(INTRPLBLK_f_2i=1;INTRPLBLK_f_2i<INTRPLBLK_f_2_N-1&&INTRPLBLK_f_2u>INTRPLBLK_f_2_X[INTRPLBLK_f_2i];INTRPLBLK_f_2i++){}", c);
         }
 
         [Fact]

@@ -277,10 +277,8 @@ namespace Class_xcos_graph
         {
             string li = l;
             VariableBlock[] vb = b_xcos.ListeVarBlock;
-            foreach (VariableBlock v in vb)
-            {
-                li = v.Replace(li, nom_sim);
-            }
+            if (vb.Length > 0)
+                li = vb[0].Replace(li, nom_sim);
             return li;
         }
 
