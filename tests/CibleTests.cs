@@ -6,6 +6,8 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Class_xcos_graph;
+using Class_xcos_graph.cible;
+using Class_xcos_graph.matrice;
 using D_CorXcos;
 using D_CorXcos.b_dialog;
 using D_CorXcos.Properties;
@@ -131,6 +133,72 @@ namespace D_Scil.Tests
                     w.Close();
                 }
             });
+        }
+
+        [Fact]
+        public void CibleGardeAutantDIoQueDeBlocs()
+        {
+            // ce que fait la boite Cible a sa premiere ouverture (LoadIOxcos) : un IN_f et un OUT_f
+            string f = GenerationTests.Diagramme(Outils.Temp(), GenerationTests.Bloc("IN_f", "E1", GenerationTests.Pin("input_1", 1))
+                + GenerationTests.Bloc("OUT_f", "S1", GenerationTests.Pin("output_1", 1)));
+            Correcteur cor = Outils.Importe(f).correcteur;
+            cor.cible = Outils.CibleExemple();
+            cor.InitNbIoCible();
+            Assert.Equal("I_Consigne_BF", cor.cible.LitVariable("E1", "IN_f"));
+            Assert.Equal("", cor.cible.LitVariable("E2", "IN_f"));
+            Assert.Equal("S_Reg_SCor", cor.cible.LitVariable("S1", "OUT_f"));
+            Assert.Equal("", cor.cible.LitVariable("S2", "OUT_f"));
+        }
+
+        [Fact]
+        public void ConfigurationRelueTelleQuEcrite()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+                // preset CCA charge puis sauve (Charger/Sauver conf) : gains decimaux au point
+                string d = Outils.Temp();
+                string conf = File.ReadAllText(Outils.Data("cible/EID210_TP/Hacheur_4Q.xconf"));
+                File.WriteAllText(Path.Combine(d, "a.xconf"), conf.Replace("<Gain_fv>1</Gain_fv>", "<Gain_fv>1.5</Gain_fv>")
+                    .Replace("<G_IP_COURANT>1</G_IP_COURANT>", "<G_IP_COURANT>0.5</G_IP_COURANT>"));
+                Cible c = Outils.LitCible("EID210_TP");
+                c.LoadCCA(Path.Combine(d, "a.xconf"));
+                c.SaveCCA(Path.Combine(d, "b.xconf"));
+                string sauve = File.ReadAllText(Path.Combine(d, "b.xconf"));
+                Assert.Contains("<Gain_fv>1.5</Gain_fv>", sauve);
+                Assert.Contains("<G_IP_COURANT>0.5</G_IP_COURANT>", sauve);
+                // consigne du diagramme
+                XmlSerializer xs = new XmlSerializer(typeof(Consigne));
+                StringWriter sw = new StringWriter();
+                xs.Serialize(sw, new Consigne { Decal = "0.5", Delta = "2.5" });
+                Consigne relue = (Consigne)xs.Deserialize(new StringReader(sw.ToString()));
+                Assert.Equal("0.5", relue.Decal);
+                Assert.Equal("2.5", relue.Delta);
+                // reducteur ecrit a la virgule, matrice d'etat au point
+                Assert.Equal("2.5", new ServoMeca { Reducteur = "2,5" }.Reducteur);
+                Matrice m = new Matrice(1, 2);
+                m.Initialise("0.5 1.5 ");
+                Assert.Equal(1.5, m[0, 1]);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            // variable de sortie evenement d'un fichier de cibles
+            ListCible l = (ListCible)new XmlSerializer(typeof(ListCible)).Deserialize(new StringReader(
+                "<List_cible><Cible><Nom>T</Nom><VarCible><direction>EVOUT</direction><type>bool</type><Nom_d_cca>O_Evt</Nom_d_cca></VarCible></Cible></List_cible>"));
+            Assert.Equal("EVOUT", l.LitCible("T").v_cible.Single().Direction);
+        }
+
+        [Fact]
+        public void GainsDeVitesseSelonLUnite()
+        {
+            // codeur de 500 points, Tev 1 ms : 1 rad/s vaut 60/(2.pi) tr/mn
+            MesureCodeur m = new MesureCodeur { NbPoint = 500, Tev = 1 };
+            Assert.Equal(m.LitGain("tr/mn") * 60 / (2 * Math.PI), m.LitGain("rad/s"), 4);
+            // l'unite vers les increments, puis les increments vers l'unite, rend 1
+            ServoMeca s = new ServoMeca { Codeur = "500", Tev = "0.005", Reducteur = "2", NbDents = "20", Module = "1" };
+            foreach (string u in new[] { "tr/mn", "rad/s", "mm/s" })
+                Assert.Equal(1.0, s.GainVitesse(u, "EP660") * s.LitGainUnite(u, "EP660"), 4);
+            Assert.False(new Unite().IsGainProcess());
         }
 
         [Fact]

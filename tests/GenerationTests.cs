@@ -93,20 +93,20 @@ namespace D_Scil.Tests
         }
 
         // Diagramme ecrit par le test dans un dossier temporaire.
-        static string Diagramme(string dossier, string correcteur)
+        internal static string Diagramme(string dossier, string correcteur)
         {
             string f = Path.Combine(dossier, "essai.xml");
             File.WriteAllText(f, "<XCos><Consigne/><Correcteur>" + correcteur + "</Correcteur></XCos>");
             return f;
         }
 
-        static string Bloc(string nom, string sim, string pins, string param = "")
+        internal static string Bloc(string nom, string sim, string pins, string param = "")
         {
             return "<Block><block_name>" + nom + "</block_name><sim_name>" + sim + "</sim_name>" + pins
                 + (param == "" ? "" : "<ListParam>" + param + "</ListParam>") + "</Block>";
         }
 
-        static string Pin(string nom, int lien)
+        internal static string Pin(string nom, int lien)
         {
             return "<Pin><name>" + nom + "</name><link>" + lien + "</link></Pin>";
         }
@@ -118,19 +118,48 @@ namespace D_Scil.Tests
                 + "<Diagram>" + interne + "</Diagram></Block>";
         }
 
+        // copie de la bibliotheque livree dans le dossier, avec un fichier bloc remplace
+        static string BiblioAvec(string d, string fichier, string texte)
+        {
+            string biblio = Path.Combine(d, "biblio");
+            Directory.CreateDirectory(biblio);
+            foreach (string f in Directory.GetFiles(Outils.Data("bibliotheque")))
+                File.Copy(f, Path.Combine(biblio, Path.GetFileName(f)), true);
+            File.WriteAllText(Path.Combine(biblio, fichier), texte);
+            return biblio;
+        }
+
         [Fact]
         public void BouclePourDUnFichierBloc()
         {
             string d = Outils.Temp();
-            string biblio = Path.Combine(d, "biblio");
-            Directory.CreateDirectory(biblio);
-            foreach (string f in Directory.GetFiles(Outils.Data("bibliotheque")))
-                File.Copy(f, Path.Combine(biblio, Path.GetFileName(f)));
             // boucle indentee, nom de liaison suivi de "*2", ligne apres la fin de boucle
-            File.WriteAllText(Path.Combine(biblio, "SUMMATION.c"), "//Calcul_Block\npout_1=0;\n    //POUR i=1 TO IPAR\n"
+            string biblio = BiblioAvec(d, "SUMMATION.c", "//Calcul_Block\npout_1=0;\n    //POUR i=1 TO IPAR\n"
                 + "pout_1=pout_1 ipar_<i> pin_<i>*2;\n    //END_POUR\npout_1=pout_1/2;\n//END_SEC\n");
             string c = Genere(Prepare(Outils.Data("exemple/exemple.xml")), Outils.CibleExemple(), biblio, d);
             Assert.Contains("Link_3=0;\nLink_3=Link_3 + Link_1*2;\nLink_3=Link_3 - Link_2*2;\nLink_3=Link_3/2;\n", c.Replace("\r", ""));
+        }
+
+        [Fact]
+        public void LignesDeBibliothequeIndiceesOuCommentees()
+        {
+            // un commentaire apres le ';' qui nomme la variable d'entree
+            string d = Outils.Temp();
+            string f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1)) + Bloc("OUT_f", "S1", Pin("output_1", 1)));
+            string c = Genere(Prepare(f), Outils.CibleExemple(), BiblioAvec(d, "IN_f.c", "//Calcul_Block\nlink_=name; // E1\n//END_SEC\n"), d);
+            Assert.Contains("Link_1=E1; // E1", c);
+            // entree vectorielle 3x1 dont la ligne nomme deux fois la liaison : un seul indice
+            d = Outils.Temp();
+            f = Diagramme(d, Bloc("IN_f", "E1", "<Pin><name>input_1</name><link>1</link><in>3</in><in2>1</in2></Pin>") + Bloc("OUT_f", "S1", Pin("output_1", 1)));
+            c = Genere(Prepare(f), Outils.CibleExemple(), BiblioAvec(d, "IN_f.c", "//Calcul_Block\nlink_=link_/2+name/2;\n//END_SEC\n"), d);
+            Assert.Contains("Link_1[2]=Link_1[2]/2+", c);
+            // deux signaux scalaires indices sur une ligne : les deux indices partent
+            d = Outils.Temp();
+            f = Diagramme(d, Bloc("IN_f", "E1", "<Pin><name>input_1</name><link>1</link><in>1</in><in2>1</in2></Pin>")
+                + Bloc("GAINBLK_f", "GAINBLK_f_2", "<Pin><name>pin_1</name><link>1</link><in>1</in><in2>1</in2></Pin><Pin><name>pout_1</name><link>2</link><out>1</out><out2>1</out2></Pin>")
+                + Bloc("OUT_f", "S1", Pin("output_1", 2)));
+            c = Genere(Prepare(f), Outils.CibleExemple(), BiblioAvec(d, "GAINBLK_f.c", "//Calcul_Block\npout_1[0]=pin_1[0];\n//END_SEC\n"), d);
+            Assert.Contains("Link_2=Link_1;", c);
         }
 
         [Fact]
@@ -225,7 +254,7 @@ namespace D_Scil.Tests
             // F=exp(A.Te)=[0.9999 0.00985;-0.0197 0.9703], G=[0.0000493;0.00985], a l'echelle 2048
             Assert.Contains("#define CLR_2_S 2", c);
             Assert.Contains("#define CLR_2_M 2048", c);
-            Assert.Contains("const long CLR_2_F[ CLR_2_S*CLR_2_S] = { 2048,20,-40,1987, };", c);
+            Assert.Contains("const long CLR_2_F[ CLR_2_S*CLR_2_S] = { 2048,20,-40,1987 };", c);
             Assert.Contains("const long CLR_2_G[ CLR_2_S] = { 0,20 };", c);
             Assert.Contains("CLR_2u=Link_1;", c);
             Assert.Contains("Link_2=(CLR_2_Mat_D*CLR_2u)/2048;", c);
@@ -235,7 +264,9 @@ namespace D_Scil.Tests
         public void ClrIntegrateurPI()
         {
             // (1+s)/s : A=[0] non inversible, B=[1], C=[1], D=1 ; F=1, G=Te=0.01
-            string c = UnBloc(Outils.Temp(), "CLR", Par("rpar_1", "0", "rpar_2", "1", "rpar_3", "1", "rpar_4", "1", "state_1", "0"));
+            // un etat discret ne compte pas dans STATE
+            string c = UnBloc(Outils.Temp(), "CLR", Par("rpar_1", "0", "rpar_2", "1", "rpar_3", "1", "rpar_4", "1", "state_1", "0", "dstate_1", "0"));
+            Assert.Contains("#define CLR_2_S 1", c);
             Assert.Contains("const long CLR_2_F[ CLR_2_S*CLR_2_S] = { 2048 };", c);
             Assert.Contains("const long CLR_2_G[ CLR_2_S] = { 20 };", c);
             Assert.Contains("const long CLR_2_Mat_D = { 256 };", c);
@@ -306,6 +337,23 @@ namespace D_Scil.Tests
             Assert.Contains("#define CLKINV_f_1 I_Evt", File.ReadAllText(Path.Combine(d, "essai.h")));
             Assert.Contains("#define Ev_1  EV0.bit.b0", c);
             Assert.Contains("Ev_1=CLKINV_f_1;", c);
+        }
+
+        [Fact]
+        public void EvenementDUnSuperBlocDansUnSuperBloc()
+        {
+            // le lien evenement du superbloc SUPER_f_3 (dans SUPER_f_2) prend le bit qui suit celui de CLKINV_f_1
+            string d = Outils.Temp();
+            string interne2 = Bloc("IN_f", "E_in2", Pin("input_1", 7)) + Bloc("CLKINV_f", "CLKINV_f_9", Pin("inclk_1", 8)) + Bloc("OUT_f", "S_in2", Pin("output_1", 7));
+            string interne = Bloc("IN_f", "E_in", Pin("input_1", 5)) + "<Block><block_name>SUPER_f</block_name><sim_name>SUPER_f_3</sim_name>"
+                + Pin("pin_1", 5) + Pin("pout_1", 6) + "<Diagram>" + interne2 + "</Diagram></Block>" + Bloc("OUT_f", "S_out", Pin("output_1", 6));
+            string f = Diagramme(d, Bloc("CLKINV_f", "CLKINV_f_1", Pin("inclk_1", 3)) + Bloc("IN_f", "E1", Pin("input_1", 1))
+                + SuperBloc(1, interne) + Bloc("OUT_f", "S1", Pin("output_1", 2)));
+            Cible cb = Outils.CibleExemple();
+            cb.SetVariable("I_Evt", "CLKINV_f_1", "inc");
+            string c = Genere(Prepare(f), cb, Outils.Data("bibliotheque"), d);
+            Assert.Contains("#define Ev_3  EV0.bit.b0", c);
+            Assert.Contains("#define Ev_f_3_8  EV0.bit.b1", c);
         }
 
         [Fact]

@@ -451,7 +451,7 @@ namespace Class_xcos_graph
 
         /// <summary>
         /// Drops the indexing on signals whose link is a 1x1 scalar, so "y[0]=a[0];" can become
-        /// "y=a;"; only the last matching piece is kept in the result.
+        /// "y=a;".
         /// </summary>
         string LiaisonAdjust(string l,Liaison[] t_l)
         {
@@ -468,7 +468,7 @@ namespace Class_xcos_graph
                         {
                             if ((li.taille_c != 1) || (li.taille_l != 1))
                                 break;
-                            n = l.Replace(s, n_c[0]);
+                            n = n.Replace(s, n_c[0]);
                             break;
                         }
                     }

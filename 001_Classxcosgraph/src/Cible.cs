@@ -789,6 +789,8 @@ namespace Class_xcos_graph
 				if (v.Direction == n)
 				{
 					Console.Write(v.n_cor + " " + v.Direction);
+					if (v.n_cor != "")
+						cpt = cpt + 1;
 
 					if (cpt>nb ||nb==0)
 					{
@@ -797,8 +799,6 @@ namespace Class_xcos_graph
 							v.n_cor = "";
 
 							Console.WriteLine(" Raz...");
-
-							cpt = cpt + 1;
 						}
 						else
 						{

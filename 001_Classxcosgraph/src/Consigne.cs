@@ -30,14 +30,14 @@ namespace Class_xcos_graph
         [XmlElement("Decal")]
         public string Decal
         {
-            get { return decal.ToString(); }
+            get { return decal.ToString(System.Globalization.CultureInfo.InvariantCulture); }
             set { decal = System.Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture); }
         }
 
         [XmlElement("DeltaP")]
         public string Delta
         {
-            get { return delta_p.ToString(); }
+            get { return delta_p.ToString(System.Globalization.CultureInfo.InvariantCulture); }
             set { delta_p = System.Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture); }
         }
 

@@ -42,10 +42,10 @@ namespace Class_xcos_graph
                 string c = l.TrimStart();
                 n_fin = c.IndexOf(' ');
                 // A space at index 0 cannot happen after TrimStart, so only a real word before a
-                // space is kept.
+                // space is kept, itself split at its marks.
                 if (n_fin > 0)
                 {
-                    a_text.Add(c.Substring(0, n_fin));
+                    Decoupe(c.Substring(0, n_fin));
                     Decoupe(c.Substring(n_fin));
                     return;
                 }
@@ -59,7 +59,7 @@ namespace Class_xcos_graph
                 }
                 // The marks are tried in table order, and the first one found in the string is the
                 // split point; this is not necessarily the leftmost mark, so "x=a[1]" splits at
-                // "[" before "=".
+                // "[" before "=", and the text before it is split again.
                 char[] tab = {'[', ']', ',', '=', '{', '}', ';' };
                     foreach (char mvt in tab)
                     {
@@ -67,7 +67,7 @@ namespace Class_xcos_graph
                         if (n_fin >= 0)
                         {
                             if (n_fin > 0)
-                                a_text.Add(c.Substring(0, n_fin));
+                                Decoupe(c.Substring(0, n_fin));
                             a_text.Add(c.Substring(n_fin, 1));
                             c = c.Substring(n_fin + 1);
                             break;

@@ -328,8 +328,8 @@ namespace Class_xcos_graph
 		}
 		
 		/// <summary>
-		/// w and b hold the running word index and bit index across sub-diagrams. Each event link
-		/// takes the next bit, and after bit 15 the count moves on to the next word. Example: the
+		/// w and b hold the running word index and bit index across sub-diagrams. Each event link,
+		/// then each one of the sub-diagrams at every depth, takes the next bit, and after bit 15 the count moves on to the next word. Example: the
 		/// 17th link gets w=1, b=0.
 		/// </summary>
 		public void SetBoolVar(ref int w, ref int b)
@@ -341,6 +341,9 @@ namespace Class_xcos_graph
 					b=b+1;
 					if(b==16){w=w+1;b=0;}
 				}		
+			foreach(Block bl in l_block)
+				if(bl.IsDiagram)
+				    bl.DIAGRAM.SetBoolVar(ref w,ref b); 
 		}
 		
 		public void InitBoolVariable()
@@ -349,9 +352,6 @@ namespace Class_xcos_graph
 			int w=0;int b=0;
 			Console.WriteLine("Nombre de variable EV =" + nb.ToString());
 			SetBoolVar(ref w,ref b);
-			foreach(Block bl in l_block)
-				if(bl.IsDiagram)
-				    bl.DIAGRAM.SetBoolVar(ref w,ref b); 
 		}
 		
 		public void DeclareBoolVariable(StreamWriter sw)

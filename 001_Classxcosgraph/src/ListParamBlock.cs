@@ -77,8 +77,8 @@ namespace Class_xcos_graph
 					{
 					i_param_bloc=new RepEtat();					
 					i_param_bloc.SetType(1);
-					// Counting uses a name substring while Rpar picks by Type; "state" also
-					// matches "dstate" names.
+					// Counting uses the name prefix while Rpar picks by Type; "state" does not
+					// match "dstate" names.
 					nb=NbTypeParametre("state");					
 					i_param_bloc.SetRpar(nb,Rpar);
 					break;
@@ -149,7 +149,7 @@ namespace Class_xcos_graph
 			int nb=0;
 			foreach (Param p in a_par)
 			{
-				if (p.nom_p.Contains(s)) nb++;
+				if (p.nom_p.StartsWith(s)) nb++;
 			}
 			return nb;
 		}

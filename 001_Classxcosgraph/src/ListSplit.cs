@@ -28,32 +28,32 @@ return true; }
         }
 
         /// <summary>
-        /// Only the last split's result is returned. Earlier replacements do not change the value.
+        /// Tells whether any split's input was replaced.
         /// </summary>
         private bool remplace(int o, int n)
         {
             bool n1 = false;
             foreach (Split S in l_split)
             {
-                n1= S.Remplace(o, n);
+                n1 = S.Remplace(o, n) || n1;
             }
             return n1;
         }
         /// <summary>
-        /// Keeps going while the last replacement of a full pass reports a change. If a replacement
-        /// always reports a change, the loop never ends.
+        /// Keeps going while any replacement of a full pass reports a change.
         /// </summary>
         public void SimplyLiaison()
         {
             bool modif = true;
             while (modif)
             {
+                modif = false;
                 foreach (Split S in l_split)
                 {
                     for (int i = 0; i < 2; i++)
                     {
                         // Assumes every split has at least two outputs.
-                        modif = remplace(S.output[i], S.input);
+                        modif = remplace(S.output[i], S.input) || modif;
                     }
                 }
             }

@@ -516,11 +516,12 @@ namespace Class_xcos_graph
 				{
 				int index = ligne.IndexOf(s_name);
 				string s_ins = s_name;
-				// Uses the text from the variable name up to the first ';', so the indexed vector
-				// element is read with its gain.
+				// Uses the text from the variable name up to the next ';' (or the line's end), so
+				// the indexed vector element is read with its gain.
 				if(index > 0)
 					{			
-					int end = ligne.IndexOf(";");
+					int end = ligne.IndexOf(";", index);
+					if(end < 0) end = ligne.Length;
 					s_ins = ligne.Substring(index,end-index);
 					}
 				float f_gain = LitGain(s_ins);

@@ -47,8 +47,8 @@ namespace Class_xcos_graph
 				if (value!=null)	
 				{
 					string val=value;
-					// en-US parsing accepts "2.5" but not "2,5", unlike Tev, which converts
-					// commas.
+					// Like Tev, a decimal comma is read as a dot.
+					if (val.Contains(",")) val=val.Replace(",",".");
 					NumberFormatInfo nfi=new CultureInfo("en-US", false).NumberFormat;
 					reducteur=float.Parse(val,nfi);
 				}
@@ -199,8 +199,8 @@ namespace Class_xcos_graph
 			// turn each period.
 			if (unite=="tr/s²") rv=4*codeur*t*t;
 			else if (unite=="tr/mn") rv=4*codeur*t/60;
-			else if (unite=="rad/s") rv=6.28318f/(4*codeur*t);
-			else if (unite=="mm/s") rv=d_tour/(4*codeur*t*reducteur);
+			else if (unite=="rad/s") rv=(4*codeur*t)/6.28318f;
+			else if (unite=="mm/s") rv=(4*codeur*t*reducteur)/d_tour;
 			return rv;
 		}
 		public float LitGainUnite(string unite, string carte)

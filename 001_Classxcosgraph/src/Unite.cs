@@ -95,7 +95,7 @@ namespace Class_xcos_graph
         {
             // Names containing the micro sign, or "gip", count as process gains; G_IP_COURANT is
             // symbolic but is not included.
-            if (s_calcul.Contains("\u00B5") || s_calcul=="gip")
+            if (s_calcul != null && (s_calcul.Contains("\u00B5") || s_calcul=="gip"))
             {
                 return (true);
             }

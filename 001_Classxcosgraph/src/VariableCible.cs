@@ -88,13 +88,13 @@ namespace Class_xcos_graph
 				}
 				return r;
 			}
-			// "EVOUT" is not read back, so a written "EVOUT" becomes NonDef when loaded.
 			set
 			{
 				string val=value;
 				if (val=="IN_f") {d_var=DirectionVar.input;return;}
 				if (val=="OUT_f") {d_var=DirectionVar.output;return;}
 				if (val=="EVIN") {d_var=DirectionVar.inpute;return;}
+				if (val=="EVOUT") {d_var=DirectionVar.outpute;return;}
 				d_var=DirectionVar.NonDef;return;
 			}
 		}

@@ -163,7 +163,7 @@ namespace Class_xcos_graph
                     for (int i = 0; i < NbIter; i++)
                     {
                         string sna = s;
-                        foreach (string ss in c_elem)
+                        foreach (string ss in System.Linq.Enumerable.Distinct(c_elem))
                         {
                             if (ss == "link_") sna = sna.Replace("link_", "link_[" + i + "]");
                             if (ss == "name") sna =sna.Replace("name",p.Sim_Name+"_i"+i);

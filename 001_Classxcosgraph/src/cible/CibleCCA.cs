@@ -159,9 +159,7 @@ namespace Class_xcos_graph.cible
         {
             get
             {
-                // Written with the current culture but read with the invariant culture. A non-dot
-                // decimal separator does not read back the same.
-                return _gain.ToString();
+                return _gain.ToString(CultureInfo.InvariantCulture);
             }
             set
             {
@@ -183,7 +181,7 @@ namespace Class_xcos_graph.cible
         [XmlElement("G_IP_COURANT")]
         public string Gain_IP_C
         {
-            get {return _g_ip_c.ToString(); }
+            get {return _g_ip_c.ToString(CultureInfo.InvariantCulture); }
             set { _g_ip_c = System.Convert.ToDouble(value, CultureInfo.InvariantCulture); }
         }
 

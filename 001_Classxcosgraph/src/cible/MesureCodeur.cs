@@ -55,7 +55,7 @@ namespace Class_xcos_graph.cible
 					switch(_mu_current.Unite)
 					{
 						case "tr/mn": return (float)(4*this._codeur*this._tev/60000.0); 
-						case "rad/s": return (float)(4*this._codeur*this._tev/62831.8); 
+						case "rad/s": return (float)(4*this._codeur*this._tev/6283.18); 
 						case "°": return (float)(360.0/(4*this._codeur));
 					}
 				}
@@ -137,7 +137,7 @@ namespace Class_xcos_graph.cible
 			switch(s)
 			{
 				case "tr/mn": return (float)(4*this._codeur*this._tev/60000.0); 
-				case "rad/s": return (float)(4*this._codeur*this._tev/62831.8); 
+				case "rad/s": return (float)(4*this._codeur*this._tev/6283.18); 
 				case "°": return (float)(360.0/(4*this._codeur));
 			}
 			return 1.0F;

@@ -103,15 +103,13 @@ namespace Class_xcos_graph.cible
             get
             {
                 double d;
-                // Reads with the invariant culture, but the setter writes with the current
-                // culture, so a value like 1,5 written under a comma culture cannot be read back.
                 d = Convert.ToDouble(_valeur, CultureInfo.InvariantCulture);
                 return d;
             }
             set
             {
                 // Narrows to float first, so precision beyond float is lost.
-                _valeur = ((float)value).ToString();
+                _valeur = ((float)value).ToString(CultureInfo.InvariantCulture);
             }
         }
 

@@ -429,7 +429,7 @@ namespace Class_xcos_graph.matrice
 	        // Every value must be followed by a space, including the last one. Without it, IndexOf
 	        // returns -1 and Substring throws.
 	        int index=l.IndexOf(" ");
-	        _matrice[i,j]=Convert.ToDouble(l.Substring(0,index));
+	        _matrice[i,j]=Convert.ToDouble(l.Substring(0,index),System.Globalization.CultureInfo.InvariantCulture);
 	        l=l.Substring(index+1);
 	        j++;
 	      }

@@ -312,7 +312,7 @@ namespace Class_xcos_graph.xcosblock
 					for(int t=0;t<m_A.NbColonnes;t++)
 					{
 						s+=m_A.V_Int(i,t)+"";
-						if(i<(taille*taille-1)) s+=",";
+						if(i*m_A.NbColonnes+t<(taille*taille-1)) s+=",";
 					}
 				}
 				
