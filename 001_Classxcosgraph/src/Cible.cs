@@ -121,9 +121,8 @@ namespace Class_xcos_graph
 				reader.XmlResolver = null;
 				XmlSerializer sm = new XmlSerializer(typeof(CibleCCA));
 
-				s_cca = (CibleCCA)sm.Deserialize(reader);
-
-				reader.Close();
+				try { s_cca = (CibleCCA)sm.Deserialize(reader); }
+				finally { reader.Close(); }
 
 				// For SyNum3 the file only supplies a current gain to the variables; the mode
 				// stays unchanged and the unit settings are not applied.
@@ -158,9 +157,8 @@ namespace Class_xcos_graph
 			reader.XmlResolver = null;
 			XmlSerializer sm = new XmlSerializer(typeof(CibleCCA));
 
-			s_cca = (CibleCCA)sm.Deserialize(reader);
-
-			reader.Close();
+			try { s_cca = (CibleCCA)sm.Deserialize(reader); }
+			finally { reader.Close(); }
 
 			m_cca = mode_dcca.CCA;
 

@@ -30,7 +30,7 @@ namespace Class_xcos_graph
 				string[] t_u = cp.courbe.TabUnite;
 				if(t_u.Length == 1 && Unite.Length > 0)
 				{
-					axey = axey.Replace(Unite,t_u[0]);
+					axey = axey.Replace("("+Unite+")","("+t_u[0]+")");
 				}
 			}
 		}

@@ -107,50 +107,53 @@ namespace Class_xcos_graph
                     r.DtdProcessing = DtdProcessing.Ignore;
                     r.XmlResolver = null;
                     string n_element = "";
-                    while (r.Read())
+                    try
                     {
-                        XmlNodeType nodeType = r.NodeType;
-                        // The node is an element.
-                        if (nodeType == XmlNodeType.Element)
+                        while (r.Read())
                         {
-                            // Only the text directly after an element's start is used, and the
-                            // name is then reset so later text nodes are skipped.
-                            n_element = r.Name;
-                        }
-
-                        // texte 
-                        else if (n_element != "" && nodeType == XmlNodeType.Text)
-                        {
-                            switch (n_element)
+                            XmlNodeType nodeType = r.NodeType;
+                            // The node is an element.
+                            if (nodeType == XmlNodeType.Element)
                             {
-                                case "nom":
-                                    foreach (Cible c_l in a_cible)
-                                    {
-                                        if (c_l.Nom == r.Value)
-                                        {
-                                            // c now refers to the object in the list, so the
-                                            // process and ip set below change that shared target.
-                                            c = c_l;
-                                            break;
-                                        }
-                                    }
-                                    break;
-                                case "process":
-                                    if (c != null) { c.process_current = r.Value; }
-                                    break;
-                                case "ip":
-                                    if (c != null) { c.Nom_ip = r.Value; }
-                                    break;
-                                default:
-                                    Console.WriteLine("n_element=" + r.Value);
-                                    break;
+                                // Only the text directly after an element's start is used, and the
+                                // name is then reset so later text nodes are skipped.
+                                n_element = r.Name;
                             }
-                            // Reading "process" or "ip" before "nom" applies the values to the
-                            // placeholder Cible, which "nom" then replaces.
-                            n_element = "";
+
+                            // texte 
+                            else if (n_element != "" && nodeType == XmlNodeType.Text)
+                            {
+                                switch (n_element)
+                                {
+                                    case "nom":
+                                        foreach (Cible c_l in a_cible)
+                                        {
+                                            if (c_l.Nom == r.Value)
+                                            {
+                                                // c now refers to the object in the list, so the
+                                                // process and ip set below change that shared target.
+                                                c = c_l;
+                                                break;
+                                            }
+                                        }
+                                        break;
+                                    case "process":
+                                        if (c != null) { c.process_current = r.Value; }
+                                        break;
+                                    case "ip":
+                                        if (c != null) { c.Nom_ip = r.Value; }
+                                        break;
+                                    default:
+                                        Console.WriteLine("n_element=" + r.Value);
+                                        break;
+                                }
+                                // Reading "process" or "ip" before "nom" applies the values to the
+                                // placeholder Cible, which "nom" then replaces.
+                                n_element = "";
+                            }
                         }
                     }
-                    r.Close();
+                    finally { r.Close(); }
                 }
                 return c;
             }

@@ -96,39 +96,42 @@ namespace Class_xcos_graph
 				// Without a resolver, external resources named in the file are not fetched.
 				myXmlTextReader.XmlResolver=null;
 		
-				while (myXmlTextReader.Read())
+				try
 				{
-						XmlNodeType nt=myXmlTextReader.NodeType;
-						if(nt==XmlNodeType.Element)
-						{
-							// The element name stays current after its end tag, so the text that
-							// follows is tied to the last opened element.
-							current_element=myXmlTextReader.Name;
-							Console.WriteLine(current_element);
-						}
-						else
-						{
-							if(current_element!="" && nt==XmlNodeType.Text)
+					while (myXmlTextReader.Read())
+					{
+							XmlNodeType nt=myXmlTextReader.NodeType;
+							if(nt==XmlNodeType.Element)
 							{
-								switch(current_element)
+								// The element name stays current after its end tag, so the text that
+								// follows is tied to the last opened element.
+								current_element=myXmlTextReader.Name;
+								Console.WriteLine(current_element);
+							}
+							else
+							{
+								if(current_element!="" && nt==XmlNodeType.Text)
 								{
-									case "Name":
-										curr_comp=Recherche(myXmlTextReader.Value,TypeRecheche.Nom);
-										break;
-									case "Path":
-										if(curr_comp!=null)
-										{
-											curr_comp.Path=myXmlTextReader.Value;
-										}
-										break;
-									default:
-										Console.WriteLine("n_element="+myXmlTextReader.Value);
-										break;
+									switch(current_element)
+									{
+										case "Name":
+											curr_comp=Recherche(myXmlTextReader.Value,TypeRecheche.Nom);
+											break;
+										case "Path":
+											if(curr_comp!=null)
+											{
+												curr_comp.Path=myXmlTextReader.Value;
+											}
+											break;
+										default:
+											Console.WriteLine("n_element="+myXmlTextReader.Value);
+											break;
+									}
 								}
 							}
-						}
-				}				
-				myXmlTextReader.Close();
+					}				
+				}
+				finally { myXmlTextReader.Close(); }
 			}
 		}
 		public void SaveConfCompilateur()

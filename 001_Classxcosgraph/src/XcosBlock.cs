@@ -84,53 +84,56 @@ namespace Class_xcos_graph
             DecoupeLigneC l_c = null;
 
 
-            while ((line = file.ReadLine()) != null)
+            try
             {
-                if (line.Contains("//END_SEC"))
-                { typesec = SectionCode.UNDEF; }
-                else if (line.Contains("//DEFINE"))
-                { typesec = SectionCode.DEFINE; }
-                else if (line.Contains("//CONSTANT"))
-                { typesec = SectionCode.CONST; }
-                else if (line.Contains("//variable_locale_block"))
-                { typesec = SectionCode.VARIABLE; }
-                else if (line.Contains("//Init_Block"))
-                { typesec = SectionCode.INIT_S; }
-                else if (line.Contains("//Calcul_Block"))
-                { typesec = SectionCode.CALCUL_S; }
-                else if (line!="")
-                { // traitement ligne
-                    switch (typesec)
-                    {
-                        case SectionCode.DEFINE:
-                            // Each DEFINE, CONSTANT and variable line must have at least three
-                            // space-separated fields, with an integer third field. Otherwise the
-                            // split or the conversion throws.
-                            l_c = new DecoupeLigneC(line);
-                            a_variable.Add(new DefineBlock(l_c));
-                            l_c = null;
-                            break;
-                        case SectionCode.CONST:
-                            l_c = new DecoupeLigneC(line);
-                            a_variable.Add(new ConstantBlock(l_c));
-                            l_c = null;
-                            break;
-                        case SectionCode.VARIABLE:
-                            l_c = new DecoupeLigneC(line);
-                            a_variable.Add(new VariableBlock(l_c));
-                            l_c = null;
-                            break;
-                        case SectionCode.INIT_S:
-                            a_init.Add(line);
-                            break;
-                        case SectionCode.CALCUL_S:
-                            a_calcul.Add(line);
-                            break;
+                while ((line = file.ReadLine()) != null)
+                {
+                    if (line.Contains("//END_SEC"))
+                    { typesec = SectionCode.UNDEF; }
+                    else if (line.Contains("//DEFINE"))
+                    { typesec = SectionCode.DEFINE; }
+                    else if (line.Contains("//CONSTANT"))
+                    { typesec = SectionCode.CONST; }
+                    else if (line.Contains("//variable_locale_block"))
+                    { typesec = SectionCode.VARIABLE; }
+                    else if (line.Contains("//Init_Block"))
+                    { typesec = SectionCode.INIT_S; }
+                    else if (line.Contains("//Calcul_Block"))
+                    { typesec = SectionCode.CALCUL_S; }
+                    else if (line!="")
+                    { // traitement ligne
+                        switch (typesec)
+                        {
+                            case SectionCode.DEFINE:
+                                // Each DEFINE, CONSTANT and variable line must have at least three
+                                // space-separated fields, with an integer third field. Otherwise the
+                                // split or the conversion throws.
+                                l_c = new DecoupeLigneC(line);
+                                a_variable.Add(new DefineBlock(l_c));
+                                l_c = null;
+                                break;
+                            case SectionCode.CONST:
+                                l_c = new DecoupeLigneC(line);
+                                a_variable.Add(new ConstantBlock(l_c));
+                                l_c = null;
+                                break;
+                            case SectionCode.VARIABLE:
+                                l_c = new DecoupeLigneC(line);
+                                a_variable.Add(new VariableBlock(l_c));
+                                l_c = null;
+                                break;
+                            case SectionCode.INIT_S:
+                                a_init.Add(line);
+                                break;
+                            case SectionCode.CALCUL_S:
+                                a_calcul.Add(line);
+                                break;
 
+                        }
                     }
-                }
-            }//while
-            file.Close();
+                }//while
+            }
+            finally { file.Close(); }
         }
 
         public void Dispose()

@@ -51,14 +51,18 @@ namespace Class_xcos_graph.catalogue
 				// 32x32 icon with the name centred in a blue frame; the rectangle is 31 wide so
 				// the right and bottom edges stay inside the bitmap.
 				Bitmap image=new Bitmap(32,32);				
-				Graphics gr=Graphics.FromImage(image); // surface de dessin
+				using (Graphics gr=Graphics.FromImage(image)) // surface de dessin
+				using (StringFormat sf=new StringFormat())
+				using (Pen p=new Pen(Color.Blue,(float)0.0))
+				using (Font f=new Font("Tahoma",6))
+				{
 				Rectangle rect=new Rectangle(0,0,31,31);
-				StringFormat sf=new StringFormat();
 				sf.Alignment=StringAlignment.Center;
                 sf.LineAlignment=StringAlignment.Center;
-                gr.DrawRectangle(new Pen(Color.Blue,(float)0.0),rect);// un cadre bleu
-                gr.DrawString(_name,new Font("Tahoma",6),Brushes.Black,rect,sf);
+                gr.DrawRectangle(p,rect);// un cadre bleu
+                gr.DrawString(_name,f,Brushes.Black,rect,sf);
                 gr.Flush(); 
+				}
 				return image;
 			}
 		}

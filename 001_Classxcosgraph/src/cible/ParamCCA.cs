@@ -32,15 +32,14 @@ namespace Class_xcos_graph.cible
 			_i_param.tabValeur = t_v;
 		}
 		/// <summary>
-		/// The clamp to min changes only the local v; valeur has already been taken from the
-		/// unclamped value.
+		/// A value below min is stored as min.
 		/// </summary>
 		public ParamCCA(string p, Decimal v, Decimal min , Decimal max , Decimal pas)
 		{
 			nom = p;
+			if(v < min) v = min;
 			valeur = v.ToString();
 			_i_param = new ParamPlageCCA();
-			if(v < min) v = min;
 			_i_param.Min = min;
 			_i_param.Max = max;
 			_i_param.pas = pas;

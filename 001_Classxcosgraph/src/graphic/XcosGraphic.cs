@@ -32,8 +32,7 @@ namespace Class_xcos_graph.graphic
         {
             get
             {
-                // The getter writes the PointF ToString form, which the setter cannot read back.
-                return p_object.ToString();
+                return p_object.X.ToString(CultureInfo.InvariantCulture) + " " + p_object.Y.ToString(CultureInfo.InvariantCulture);
             }
             set
             {
@@ -53,7 +52,7 @@ namespace Class_xcos_graph.graphic
         {
             get
             {
-                return s_object.ToString();
+                return s_object.Width.ToString(CultureInfo.InvariantCulture) + " " + s_object.Height.ToString(CultureInfo.InvariantCulture);
             }
             set
             {
@@ -77,8 +76,8 @@ namespace Class_xcos_graph.graphic
             // Define color
             if (!s_object.IsEmpty && !p_object.IsEmpty)
             {
-                Pen c_out = new Pen(Color.Gray, 1);
-                g.DrawRectangle(c_out, p_object.X, p_object.Y, s_object.Width, s_object.Height);
+                using (Pen c_out = new Pen(Color.Gray, 1))
+                    g.DrawRectangle(c_out, p_object.X, p_object.Y, s_object.Width, s_object.Height);
             }
         }
 

@@ -453,7 +453,7 @@ namespace Class_xcos_graph.matrice
 		}
 		try{
 			if(test)
-				_matrice=tableau;
+				_matrice=(double[,])tableau.Clone();
 			else
 				throw(new Exception("Pb de dimmensions!"));
 		}catch(Exception e){Console.WriteLine(e);}
