@@ -45,6 +45,9 @@ namespace D_Scil.Tests
                     cc.comboBox1.SelectedIndex = cc.comboBox1.Items.IndexOf("EID210_TP");
                     ListView lv = Ui.Champ<ListView>(cc, "listView1");
                     Assert.Equal(new[] { "E1", "E2", "S1", "S2" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+                    // Defaut sans configuration CCA enregistree pour la cible : rien ne change
+                    Ui.Appelle(cc, "button3_Click", null, EventArgs.Empty);
+                    Assert.Null(cc.c_current.cca);
                     // preset CCA du catalogue de la cible
                     ToolStripMenuItem cat = Ui.Champ<ToolStripMenuItem>(cc, "catalogueToolStripMenuItem");
                     Assert.Equal("Hacheur_4Q", cat.DropDownItems[0].Text);

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Class_xcos_graph;
@@ -13,6 +15,15 @@ namespace D_Scil.Tests
 {
     public class CourbeTests
     {
+        // Repond a une boite de fichier de Mono : nom du fichier, puis Ouvrir/Enregistrer.
+        static void Fichier(Form d, string f)
+        {
+            object fd = Ui.Champ<object>(d, "owner");
+            BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(fd)).Text = f;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", bf).GetValue(fd)).PerformClick();
+        }
+
         // Fenetre avec les courbes de l'export Xcos de l'exemple, importees par Fichier > Importer courbes.
         static MainWindow AvecCourbes(out TreeCourbeParam c_param)
         {
@@ -79,6 +90,12 @@ namespace D_Scil.Tests
                     Ui.Appelle(c_param, "supprimerToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.Equal(new[] { "E2" }, cc.zed_c.GraphPane.CurveList.Select(c => c.Label.Text).ToArray());
                     Assert.Equal(new[] { "E2" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                    // E1 glissee sous l'arbre, hors de tout noeud : le noeud du trace courant la montre
+                    ListViewItem e1 = Ui.Champ<ListView>(c_param, "listView1").Items[0];
+                    Point bas = tree.PointToScreen(new Point(5, tree.Height - 2));
+                    Ui.Appelle(c_param, "TreeDragDrop", tree, new DragEventArgs(new DataObject(e1), 0, bas.X, bas.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                    Assert.Single(tree.Nodes.Cast<TreeNode>());
+                    Assert.Equal(new[] { "E2", "E1" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
                 }
                 finally { w.Close(); }
             });
@@ -104,6 +121,15 @@ namespace D_Scil.Tests
                     l.UpdateList(lv);
                     Assert.Equal(new[] { "E1|xcos", "E2|xcos" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text).ToArray());
                     Assert.Equal(20, l.LitCP("E2", "xcos").courbe.l_pt[0].NbPoint);
+                    // Charger un fichier qui n'est pas une liste : un message, la liste reste
+                    string faux = Path.Combine(Outils.Temp(), "faux.lcx");
+                    File.WriteAllText(faux, "<pas_une_liste/>");
+                    string message = null;
+                    object avant = c_param.A_Courbes;
+                    Ui.Modal(() => Ui.Appelle(c_param, "chargerToolStripMenuItem_Click", null, EventArgs.Empty),
+                        d => Fichier(d, faux), d => { message = d.GetType().Name; d.Close(); });
+                    Assert.Equal("MessageBoxForm", message);
+                    Assert.Same(avant, c_param.A_Courbes);
                 }
                 finally { w.Close(); }
             });

@@ -120,6 +120,9 @@ namespace D_Scil.Tests
                     Assert.True(new EpUpdater(w).DoUpdate());
                     File.WriteAllText(f, "<maj><application id=\"d_scil\"><version>1.0.0.0</version></application></maj>");
                     Assert.False(new EpUpdater(w).DoUpdate());
+                    // une adresse en http simple est lue en https
+                    Settings.Default.maj = "http://127.0.0.1:8080/maj/db_maj.xml";
+                    Assert.Equal("https://127.0.0.1:8080/maj/db_maj.xml", w.UpdateXmlLocation.ToString());
                 }
                 finally
                 {

@@ -61,8 +61,8 @@ namespace D_CorXcos
             {
                 TextReader reader = new StreamReader(path);
                 XmlSerializer ser = new XmlSerializer(typeof(ListCible));
-                l_cible = (ListCible)ser.Deserialize(reader);
-                reader.Close();
+                try { l_cible = (ListCible)ser.Deserialize(reader); }
+                finally { reader.Close(); }
             }
             
            
@@ -85,85 +85,88 @@ namespace D_CorXcos
                 reader2.XmlResolver = null;
                 String prev_name = "";
                 VariableCible v_cible=null;
-                while (reader2.Read())
+                try
                 {
-                    XmlNodeType nType2 = reader2.NodeType;
-                    if (nType2 == XmlNodeType.Element)
+                    while (reader2.Read())
                     {
-                        prev_name = reader2.Name;
-                    }
-                    else if (prev_name != "" && nType2 == XmlNodeType.Text)
-                    {
-
-                        switch (prev_name)
+                        XmlNodeType nType2 = reader2.NodeType;
+                        if (nType2 == XmlNodeType.Element)
                         {
-                            // Order in the file matters. "nom" must come before the other fields.
-                            // Until it matches a target in l_cible, c_current stays null and
-                            // process, ip, Te, Unite and cca are ignored.
-                            case "nom":
-                                foreach (Cible c2 in l_cible.a_cible)
-                                {
-                                    if (c2.Nom == reader2.Value)
-                                    {
-                                        c_current = c2;
-                                        // This break leaves only the foreach. The break below
-                                        // leaves the switch.
-                                        break;
-                                    }
-                                }
-                                break;
-                            case "process":
-                                if (c_current == null) break;
-                                c_current.process_current = reader2.Value;
-                                break;
-                            case "ip":
-                                if (c_current == null) break;
-                                c_current.Nom_ip = reader2.Value;
-                                break;
-                            case "Te":
-                                if (c_current == null) break;
-                                // Invariant culture makes "0.02" read as 0.02 even where the
-                                // system decimal separator is a comma.
-                                c_current.Periode_Echant = System.Convert.ToDouble(reader2.Value, CultureInfo.InvariantCulture);
-                                break;
-
-                            case "Tev":             
-                            if(c_current!=null && c_current.servo!=null)
-                                c_current.servo.Tev = reader2.Value;
-                            break;
-                           
-                            // "cca" selects a target variable. The "n_cor" and "unite" values that
-                            // follow apply to that variable until the next "cca".
-                            case "cca":
-                                if (c_current == null) break;
-                                v_cible = c_current.LitVar(reader2.Value);
-                                break;
-                            case "n_cor":
-                                if (v_cible == null) break;
-                                v_cible.n_cor = reader2.Value;                              
-                                break;
-                            // The switch is case-sensitive. Lowercase "unite" belongs to the
-                            // current variable, while "Unite" below sets the target's UniteDcca.
-                            case "unite":
-                                if (v_cible == null) break;
-                                v_cible.Unite = reader2.Value;
-                                break;
-                            case "Unite":
-                                if (c_current == null) break;
-                                c_current.UniteDcca = reader2.Value;
-                                break;
-                            
-                            default:
-                                Console.WriteLine("n_element=" + reader2.Value);
-                                break;
+                            prev_name = reader2.Name;
                         }
-                        // Reset so that a later text node without its own element is not applied
-                        // to this field again.
-                        prev_name = "";
-                    }
+                        else if (prev_name != "" && nType2 == XmlNodeType.Text)
+                        {
 
+                            switch (prev_name)
+                            {
+                                // Order in the file matters. "nom" must come before the other fields.
+                                // Until it matches a target in l_cible, c_current stays null and
+                                // process, ip, Te, Unite and cca are ignored.
+                                case "nom":
+                                    foreach (Cible c2 in l_cible.a_cible)
+                                    {
+                                        if (c2.Nom == reader2.Value)
+                                        {
+                                            c_current = c2;
+                                            // This break leaves only the foreach. The break below
+                                            // leaves the switch.
+                                            break;
+                                        }
+                                    }
+                                    break;
+                                case "process":
+                                    if (c_current == null) break;
+                                    c_current.process_current = reader2.Value;
+                                    break;
+                                case "ip":
+                                    if (c_current == null) break;
+                                    c_current.Nom_ip = reader2.Value;
+                                    break;
+                                case "Te":
+                                    if (c_current == null) break;
+                                    // Invariant culture makes "0.02" read as 0.02 even where the
+                                    // system decimal separator is a comma.
+                                    c_current.Periode_Echant = System.Convert.ToDouble(reader2.Value, CultureInfo.InvariantCulture);
+                                    break;
+
+                                case "Tev":             
+                                if(c_current!=null && c_current.servo!=null)
+                                    c_current.servo.Tev = reader2.Value;
+                                break;
+                           
+                                // "cca" selects a target variable. The "n_cor" and "unite" values that
+                                // follow apply to that variable until the next "cca".
+                                case "cca":
+                                    if (c_current == null) break;
+                                    v_cible = c_current.LitVar(reader2.Value);
+                                    break;
+                                case "n_cor":
+                                    if (v_cible == null) break;
+                                    v_cible.n_cor = reader2.Value;                              
+                                    break;
+                                // The switch is case-sensitive. Lowercase "unite" belongs to the
+                                // current variable, while "Unite" below sets the target's UniteDcca.
+                                case "unite":
+                                    if (v_cible == null) break;
+                                    v_cible.Unite = reader2.Value;
+                                    break;
+                                case "Unite":
+                                    if (c_current == null) break;
+                                    c_current.UniteDcca = reader2.Value;
+                                    break;
+                            
+                                default:
+                                    Console.WriteLine("n_element=" + reader2.Value);
+                                    break;
+                            }
+                            // Reset so that a later text node without its own element is not applied
+                            // to this field again.
+                            prev_name = "";
+                        }
+
+                    }
                 }
-                reader2.Close();
+                finally { reader2.Close(); }
             }
             
 
@@ -273,7 +276,7 @@ namespace D_CorXcos
                 if (Cor.cible != null && l.Length > 0 && Cor.cible.process_current.Length > 0)
                     cb.SelectedItem = Cor.cible.process_current ;
                 else
-                    cb.SelectedItem = 0;
+                    if (l.Length > 0) cb.SelectedIndex = 0;
                 if(cb.Items.Count>0)
                     listParam1.AjouteParam("Mode", cb);
 
@@ -638,11 +641,14 @@ namespace D_CorXcos
             {
                 c_current.LoadCCA();
                 sauvegarderToolStripMenuItem.Enabled = true;
+                if (c_current.cca != null)
+                {
                     UploadParam();
                     UpdateUniteIO("S_Reg_SCor", c_current.cca.IP.Unite);
                     UpdateUniteIO("S_Ecart", c_current.UniteDcca);
                     UpdateUniteIO("I_Consigne_BF", c_current.UniteDcca);
                     UpdateUniteIO("I_Mesure_BF", c_current.UniteDcca);
+                }
             }
         }
 

@@ -1146,8 +1146,8 @@ namespace D_CorXcos {
                 TextReader reader = new StreamReader(n_f);
                 XmlSerializer sz = new XmlSerializer(typeof(Class_xcos_graph.CourbeXcos));
                 Class_xcos_graph.CourbeXcos c_xcos = new Class_xcos_graph.CourbeXcos();
-                c_xcos = ((Class_xcos_graph.CourbeXcos)(sz.Deserialize(reader)));
-                reader.Close();
+                try { c_xcos = ((Class_xcos_graph.CourbeXcos)(sz.Deserialize(reader))); }
+                finally { reader.Close(); }
                 this.c_param.Add(c_xcos);
                 return;
             }
@@ -1169,9 +1169,11 @@ namespace D_CorXcos {
                 tr.XmlResolver = null;
                 Class_xcos_graph.XCosScsM x_scsm = new Class_xcos_graph.XCosScsM();
                 XmlSerializer sz = new XmlSerializer(typeof(Class_xcos_graph.XCosScsM));
-                x_scsm = ((Class_xcos_graph.XCosScsM)(sz.Deserialize(tr)));
-                tr.Close();
-                fs.Close();
+                try { x_scsm = ((Class_xcos_graph.XCosScsM)(sz.Deserialize(tr))); }
+                finally {
+                    tr.Close();
+                    fs.Close();
+                }
                 this.cor = x_scsm.correcteur;
                 this.consigne = x_scsm.consigne;
                 this.cor.SetPinIO(null);
@@ -1599,8 +1601,10 @@ namespace D_CorXcos {
         
         private void Fermer(object sender, EventArgs e) {
             if (this.tabControl1.TabCount > 0) {
-                this.c_param.RazCourbe();
-                this.c_param.UpdateCourbe();
+                if (this.tabControl1.SelectedTab.Controls[0] is CourbeControl) {
+                    this.c_param.RazCourbe();
+                    this.c_param.UpdateCourbe();
+                }
                 this.tabControl1.TabPages.Remove(this.tabControl1.SelectedTab);
                 this.ActiveCommandFile();
             }
@@ -1722,7 +1726,7 @@ namespace D_CorXcos {
             TabPage tabPage = this.tabControl1.TabPages[e.Index];
             Rectangle tabBounds = this.tabControl1.GetTabRect(e.Index);
             Rectangle tabTextArea = new Rectangle(tabBounds.Location, new Size(tabBounds.Size.Width - 20, tabBounds.Size.Height));
-            if (e.State == DrawItemState.Selected) {
+            if ((e.State & DrawItemState.Selected) == DrawItemState.Selected) {
                 brush = new SolidBrush(Color.Blue);
                 e.DrawBackground();
                 Image img = D_CorXcos.Properties.Resources.close ;
@@ -1736,13 +1740,14 @@ namespace D_CorXcos {
             }
                
             // Use our own font.
-            Font font = new Font("Arial",10, FontStyle.Bold,GraphicsUnit.Pixel);
-
-            // Draw the tab caption, left aligned and vertically centered.
-            StringFormat stringFlags = new StringFormat();
-            stringFlags.Alignment = StringAlignment.Near;
-            stringFlags.LineAlignment = StringAlignment.Center;
-            g.DrawString(tabPage.Text, font, brush, tabTextArea, new StringFormat(stringFlags));
+            using (Font font = new Font("Arial",10, FontStyle.Bold,GraphicsUnit.Pixel))
+            using (StringFormat stringFlags = new StringFormat()) {
+                // Draw the tab caption, left aligned and vertically centered.
+                stringFlags.Alignment = StringAlignment.Near;
+                stringFlags.LineAlignment = StringAlignment.Center;
+                g.DrawString(tabPage.Text, font, brush, tabTextArea, stringFlags);
+            }
+            brush.Dispose();
         }
         
         private void OnTabClick(object sender, MouseEventArgs e)
@@ -1981,7 +1986,9 @@ namespace D_CorXcos {
 
         public Uri UpdateXmlLocation {
             get {
-                return new Uri(D_CorXcos.Properties.Settings.Default.maj);
+                // la liste des mises a jour n'est lue qu'en https, jamais en http simple
+                Uri u = new Uri(D_CorXcos.Properties.Settings.Default.maj);
+                return u.Scheme != Uri.UriSchemeHttp ? u : new UriBuilder(u) { Scheme = Uri.UriSchemeHttps, Port = u.IsDefaultPort ? -1 : u.Port }.Uri;
             }
         }
 

@@ -94,6 +94,7 @@ namespace D_CorXcos.Control {
 				t_c.Nodes.Clear();
 			}
 			// Icon indices follow imageListTree: 0 title, 1 curve, 2 parameter.
+			t_c.Tag = c_p;
 			t_c.ImageIndex = 0;
 			t_c.SelectedImageIndex = 0;
 			// courbe
@@ -234,16 +235,16 @@ namespace D_CorXcos.Control {
 			Console.WriteLine("Tree Drop");
 			ListViewItem lv = (ListViewItem)(e.Data.GetData(typeof(ListViewItem)));
 			if (lv != null) {
-				Point point = ((TreeView)sender).PointToClient(new Point(e.X, e.Y));
-				TreeNode node = ((TreeView)sender).GetNodeAt(point);
-				if (node != null) {
-					while( node.Parent != null) node = node.Parent;
-				}
 				// AddCourbe dereferences courbe_current, so a plot tab must exist before the curve
 				// is added.
 				if (courbe_current == null) {
 					CreateCourbe(new CourbesParam());
 				}
+				// The curve goes to the current plot wherever it is dropped, so the node rebuilt
+				// is that plot's own (none yet for a new plot).
+				TreeNode node = null;
+				foreach (TreeNode t in treeCourbe.Nodes)
+					if (t.Tag == courbe_current.Params) node = t;
 				// Column 1 holds the curve name and column 2 its source; together they are the key
 				// LitCP looks up.
 				AddCourbe(lv.SubItems[1].Text, lv.SubItems[2].Text);
@@ -289,7 +290,7 @@ namespace D_CorXcos.Control {
 		/// <param name="c_p"></param>
 		private void CreateCourbe(CourbesParam c_p) {
 			// The suffix counts root nodes already in the tree, e.g. two roots give suffix 3;
-			// OnAdd adds its node before calling this.
+			// OnAdd adds its node after calling this.
 			int num = treeCourbe.Nodes.Count + 1;
 			String name = Program._mainwindow.GetString("String26") + num.ToString();//"Courbe" 
 			TabPage tabp = new TabPage(name + "      ");
@@ -323,8 +324,8 @@ namespace D_CorXcos.Control {
         private void OnAdd(object sender, System.EventArgs e) {
 			EditCourbe boxparam = new EditCourbe(l_courbes.list_courbes);
 			if (DialogResult.OK == boxparam.ShowDialog()) {
-				this.UpdateCourbe(null, boxparam.Courbes);
 				this.CreateCourbe(boxparam.Courbes);
+				this.UpdateCourbe(null, boxparam.Courbes);
 			}
 		}
         /// <summary>
@@ -447,9 +448,15 @@ namespace D_CorXcos.Control {
 				System.IO.TextReader tr = new System.IO.StreamReader(openfil.FileName);
 				System.Xml.Serialization.XmlSerializer xms = new System.Xml.Serialization.XmlSerializer(typeof(ListCourbes));
 				// Replaces the whole list object, so an ArrayList obtained earlier through
-				// A_Courbes no longer reflects the panel.
-				l_courbes = (ListCourbes)xms.Deserialize(tr);
-				tr.Close();
+				// A_Courbes no longer reflects the panel. A file that is not a curve list keeps
+				// the current list and says why.
+				try {
+					l_courbes = (ListCourbes)xms.Deserialize(tr);
+				} catch (InvalidOperationException ex) {
+					MessageBox.Show(ex.Message);
+				} finally {
+					tr.Close();
+				}
 				UpdateCourbe();
 			}
 		}
