@@ -106,9 +106,10 @@ namespace D_Scil.Tests
                 + (param == "" ? "" : "<ListParam>" + param + "</ListParam>") + "</Block>";
         }
 
-        internal static string Pin(string nom, int lien)
+        // tailles : elements <in>/<out> du pin, quand la liaison a une taille
+        internal static string Pin(string nom, int lien, string tailles = "")
         {
-            return "<Pin><name>" + nom + "</name><link>" + lien + "</link></Pin>";
+            return "<Pin><name>" + nom + "</name><link>" + lien + "</link>" + tailles + "</Pin>";
         }
 
         // superbloc SUPER_f_2 : entree sur la liaison donnee, sortie sur la liaison 2
@@ -124,7 +125,7 @@ namespace D_Scil.Tests
             string biblio = Path.Combine(d, "biblio");
             Directory.CreateDirectory(biblio);
             foreach (string f in Directory.GetFiles(Outils.Data("bibliotheque")))
-                File.Copy(f, Path.Combine(biblio, Path.GetFileName(f)), true);
+                File.Copy(f, Path.Combine(biblio, Path.GetFileName(f)));
             File.WriteAllText(Path.Combine(biblio, fichier), texte);
             return biblio;
         }
@@ -150,13 +151,13 @@ namespace D_Scil.Tests
             Assert.Contains("Link_1=E1; // E1", c);
             // entree vectorielle 3x1 dont la ligne nomme deux fois la liaison : un seul indice
             d = Outils.Temp();
-            f = Diagramme(d, Bloc("IN_f", "E1", "<Pin><name>input_1</name><link>1</link><in>3</in><in2>1</in2></Pin>") + Bloc("OUT_f", "S1", Pin("output_1", 1)));
+            f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1, "<in>3</in><in2>1</in2>")) + Bloc("OUT_f", "S1", Pin("output_1", 1)));
             c = Genere(Prepare(f), Outils.CibleExemple(), BiblioAvec(d, "IN_f.c", "//Calcul_Block\nlink_=link_/2+name/2;\n//END_SEC\n"), d);
             Assert.Contains("Link_1[2]=Link_1[2]/2+", c);
             // deux signaux scalaires indices sur une ligne : les deux indices partent
             d = Outils.Temp();
-            f = Diagramme(d, Bloc("IN_f", "E1", "<Pin><name>input_1</name><link>1</link><in>1</in><in2>1</in2></Pin>")
-                + Bloc("GAINBLK_f", "GAINBLK_f_2", "<Pin><name>pin_1</name><link>1</link><in>1</in><in2>1</in2></Pin><Pin><name>pout_1</name><link>2</link><out>1</out><out2>1</out2></Pin>")
+            f = Diagramme(d, Bloc("IN_f", "E1", Pin("input_1", 1, "<in>1</in><in2>1</in2>"))
+                + Bloc("GAINBLK_f", "GAINBLK_f_2", Pin("pin_1", 1, "<in>1</in><in2>1</in2>") + Pin("pout_1", 2, "<out>1</out><out2>1</out2>"))
                 + Bloc("OUT_f", "S1", Pin("output_1", 2)));
             c = Genere(Prepare(f), Outils.CibleExemple(), BiblioAvec(d, "GAINBLK_f.c", "//Calcul_Block\npout_1[0]=pin_1[0];\n//END_SEC\n"), d);
             Assert.Contains("Link_2=Link_1;", c);

@@ -329,7 +329,8 @@ namespace Class_xcos_graph
 		
 		/// <summary>
 		/// w and b hold the running word index and bit index across sub-diagrams. Each event link,
-		/// then each one of the sub-diagrams at every depth, takes the next bit, and after bit 15 the count moves on to the next word. Example: the
+		/// then each one of the sub-diagrams at every depth, takes the next bit, and after bit 15
+		/// the count moves on to the next word. Example: the
 		/// 17th link gets w=1, b=0.
 		/// </summary>
 		public void SetBoolVar(ref int w, ref int b)
