@@ -595,7 +595,7 @@ namespace Class_xcos_graph
             {
                 if (value != null)
                 {
-                    Pin[] tmp = (Pin[])value;
+                    Pin[] tmp = value;
                     l_pin.Clear();
                     foreach (Pin t in tmp)
                     {

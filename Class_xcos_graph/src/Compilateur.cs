@@ -282,7 +282,7 @@ namespace Class_xcos_graph
 				// assigning null.
 				if(value != null)
 					{
-					string[] repertoires = (string[])value;
+					string[] repertoires = value;
 					a_rep_gcc.Clear();
 					foreach(string rep in repertoires)
 						a_rep_gcc.Add(rep);
@@ -305,7 +305,7 @@ namespace Class_xcos_graph
 				{
 				if(value != null)
 					{
-					string[] link = (string[])value;
+					string[] link = value;
 					a_link.Clear();
 					foreach(string lk in link)
 						a_link.Add(lk);
@@ -328,7 +328,7 @@ namespace Class_xcos_graph
 				{
 				if(value != null)
 					{
-					string[] list = (string[])value;
+					string[] list = value;
 					a_lib.Clear();
 					foreach(string l in list)
 						a_lib.Add(l);

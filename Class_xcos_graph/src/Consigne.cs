@@ -56,7 +56,7 @@ namespace Class_xcos_graph
             set
             {
                 if (value == null) return;
-                Generateur[] gene1 = (Generateur[])value;
+                Generateur[] gene1 = value;
                 a_gene.Clear();
                 foreach (Generateur o in gene1) a_gene.Add(o);
             }

@@ -431,8 +431,7 @@ namespace Class_xcos_graph
 	    	    }
 	    	    if(l_s != null)
 	    	    {
-	    	    	string nom;
-	    	    	switch((nom=b.block_name))
+	    	    	switch(b.block_name)
 	    	    	{
 	    	    	 case "MATMUL":
 	    	    	 	// MATMUL takes the smallest row and column counts of its input links. A
@@ -500,7 +499,7 @@ namespace Class_xcos_graph
 			get{Block[] s=new Block[l_block.Count];l_block.CopyTo(s);return s;}
 			// Null is ignored, so the XML serializer can leave the list unset without clearing it.
 			set{if(value!=null)
-				{Block[] input=(Block[])value;
+				{Block[] input=value;
 					l_block.Clear();
 					foreach(Block o in input)
 					l_block.Add(o);

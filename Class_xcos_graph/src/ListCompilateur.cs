@@ -37,7 +37,7 @@ namespace Class_xcos_graph
 				// A null value leaves the list as it is.
 				if(value!=null)
 				{
-					Compilateur[] o=((Compilateur[])value);
+					Compilateur[] o=value;
 					a_comp.Clear();
 					foreach(Compilateur c in o)
 					{

@@ -288,10 +288,6 @@ namespace Class_xcos_graph.cible
 
         public void AjouteParamCCA(ListParamCCA lp)
         {
-            // Tev converted from milliseconds to seconds. For example, 5 gives 0.005. The result
-            // is not used afterwards.
-            float t1 = Tev;
-            t1 = t1/1000.0f;
             _ip.AjoutePAramCCA(lp);
             if (_mesure != null) _mesure.AjouteParamCCA(lp);
             if (NomMoteur.Length > 0) lp.Ajoute("Moteur", NomMoteur);

@@ -104,7 +104,7 @@ namespace Class_xcos_graph.cible
 		{
 			lp.Ajoute("Type Mesure",Nom);
 			// Tev is stored in milliseconds and shown in seconds, so 5 becomes "0.005".
-			Double d = (Double)_tev;
+			Double d = _tev;
 			d = d/1000.0;
 			lp.Ajoute("Tev(s)",d.ToString());
 			lp.Ajoute("Nb Points",_codeur.ToString());

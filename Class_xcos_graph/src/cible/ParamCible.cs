@@ -91,8 +91,7 @@ namespace Class_xcos_graph.cible
             }
             set
             {
-                int val = (int)value;
-                _valeur = val.ToString();
+                _valeur = value.ToString();
             }
 
         }

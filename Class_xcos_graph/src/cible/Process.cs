@@ -74,7 +74,7 @@ namespace Class_xcos_graph.cible
 				{
 				if(value != null)
 					{
-					string[] unites = (string[])value;
+					string[] unites = value;
 					a_unite.Clear();
 					foreach(string u in unites)
 						a_unite.Add(u);
@@ -97,7 +97,7 @@ namespace Class_xcos_graph.cible
 				{
 				if(value != null)
 					{
-					string[] ips = (string[])value;
+					string[] ips = value;
 					a_ip.Clear();
 					foreach(string ip in ips)
 						a_ip.Add(ip);
@@ -121,7 +121,7 @@ namespace Class_xcos_graph.cible
 				{
 				if(value != null)
 					{
-					ParamCible[] prm = (ParamCible[])value;
+					ParamCible[] prm = value;
 					a_param.Clear();
 					foreach(ParamCible p in prm)
 						a_param.Add(p);

@@ -98,13 +98,13 @@ namespace Class_xcos_graph.consigne
         public float Retard
         {
             get { return (float)retard; }
-            set { retard = (double)value; }
+            set { retard = value; }
         }
 
         public float VRepos
         {
             get { return (float)v_repos; }
-            set { v_repos = (double)value; }
+            set { v_repos = value; }
         }
 
         public string Unite

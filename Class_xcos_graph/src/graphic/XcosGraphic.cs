@@ -36,13 +36,12 @@ namespace Class_xcos_graph.graphic
             }
             set
             {
-                string Value = value;
                 // format "x.x y.y"
-                int s_pos_y = Value.IndexOf(' ');
-                string p_x = Value.Substring(0, s_pos_y);
+                int s_pos_y = value.IndexOf(' ');
+                string p_x = value.Substring(0, s_pos_y);
                 p_object.X = (float)Convert.ToDecimal(p_x, CultureInfo.InvariantCulture);
                 // The second part keeps the leading space, and Convert.ToDecimal accepts it.
-                p_x = Value.Substring(s_pos_y);
+                p_x = value.Substring(s_pos_y);
                 p_object.Y = (float)Convert.ToDecimal(p_x, CultureInfo.InvariantCulture);
             }
         }
@@ -56,13 +55,11 @@ namespace Class_xcos_graph.graphic
             }
             set
             {
-
-                string Value = value;
                 // format "x.x y.y"
-                int s_pos_y = Value.IndexOf(' ');
-                string p_x = Value.Substring(0, s_pos_y);
+                int s_pos_y = value.IndexOf(' ');
+                string p_x = value.Substring(0, s_pos_y);
                 s_object.Width = (float)Convert.ToDecimal(p_x, CultureInfo.InvariantCulture);
-                p_x = Value.Substring(s_pos_y);
+                p_x = value.Substring(s_pos_y);
                 s_object.Height = (float)Convert.ToDecimal(p_x, CultureInfo.InvariantCulture);
             }
         }

@@ -102,8 +102,7 @@ namespace Class_xcos_graph.math
 			if(Num == 1) l_value = nom;
 			else if(Den == 1)
 			{
-				int n = Num;
-				l_value = n.ToString()+"*"+nom; 
+				l_value = Num.ToString()+"*"+nom; 
 			}
 			else 
 			{

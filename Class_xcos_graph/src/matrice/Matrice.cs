@@ -122,7 +122,7 @@ namespace Class_xcos_graph.matrice
 		public int C_Int
 		{
 			get => Convert.ToInt32(_c_int);
-			set => _c_int = Convert.ToDouble(value);
+			set => _c_int = value;
 		}
 				
 		
@@ -148,7 +148,7 @@ namespace Class_xcos_graph.matrice
 		
 		public int V_Adap(int c,int l)
 		{
-			return Convert.ToInt32(_c_adap[c,l]);
+			return _c_adap[c,l];
 		}
 		
 		public override string ToString()

@@ -30,8 +30,7 @@ namespace Class_xcos_graph.xcosblock
                 int l_opar = b.ListParam.NbParam("opar");
                 // The {opar(:)} placeholder is left in the line for a later substitution with the
                 // values.
-                string x = "const int " + b.sim_name + "[" + l_opar.ToString() + "]={opar(:)};";
-                dec_ligne.AjouteLigne(x);
+                dec_ligne.AjouteLigne("const int " + b.sim_name + "[" + l_opar.ToString() + "]={opar(:)};");
             }
         }
 

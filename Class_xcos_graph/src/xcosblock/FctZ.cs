@@ -123,7 +123,7 @@ namespace Class_xcos_graph.xcosblock
                 // _coef_a must already be set by SetRpar, otherwise the foreach throws on null.
                 foreach (float f in _coef_a)
                 {
-                    c = (double)f;
+                    c = f;
                     // Convert.ToInt32 rounds half to even, so 0.0009765625 * 1024 = 1 but
                     // 0.00048828125 * 1024 = 0.5 rounds to 0.
                     val = System.Convert.ToInt32(c * C_div);
@@ -144,7 +144,7 @@ namespace Class_xcos_graph.xcosblock
                 t_coef = "";
                 foreach (float f in _coef_b)
                 {
-                    c = (double)f;
+                    c = f;
                     val = System.Convert.ToInt32(c * C_div);
                     if (t_coef == "")
                     {

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Class_xcos_graph.matrice;
-using Class_xcos_graph.block.parameter;
-
-namespace Class_xcos_graph.block.parameter { }
 
 namespace Class_xcos_graph.xcosblock
 {
