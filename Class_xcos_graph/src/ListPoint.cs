@@ -119,10 +119,10 @@ namespace Class_xcos_graph
                 {
                     string c = value;
                     int iColorSelect = int.Parse(c, System.Globalization.NumberStyles.AllowHexSpecifier);
-                    int AB = (iColorSelect & 0x00FF0000) >> 16;
+                    int RR = (iColorSelect & 0x00FF0000) >> 16;
                     int GG = (iColorSelect & 0x0000FF00) >> 8;
-                    int RR = (iColorSelect & 0x000000FF);
-                    _color = Color.FromArgb(AB, GG, RR);
+                    int BB = (iColorSelect & 0x000000FF);
+                    _color = Color.FromArgb(RR, GG, BB);
                 }
             }
         }
@@ -149,8 +149,7 @@ namespace Class_xcos_graph
                     a_point.Clear();
                     foreach (float val in p_value)
                     {
-                        float v = (float)val;
-                        a_point.Add(v);
+                        a_point.Add(val);
                     }
                 }
             }

@@ -150,7 +150,7 @@ namespace Class_xcos_graph
         /// </summary>
         public void UpdateLiaison(Liaison t_l,Pin p)
         {
-            ArrayList a1 = new ArrayList();
+            ArrayList a_calcul_maj = new ArrayList();
             foreach (string s in a_calcul)
             {
                 // The tokens only decide whether a replacement happens. The replacement itself is
@@ -171,13 +171,13 @@ namespace Class_xcos_graph
                             if (ss == "link_") sna = sna.Replace("link_", "link_[" + i + "]");
                             if (ss == "name") sna =sna.Replace("name",p.Sim_Name+"_i"+i);
                         }
-                        a1.Add(sna);
+                        a_calcul_maj.Add(sna);
                     }
                 }
-                else a1.Add(s);
+                else a_calcul_maj.Add(s);
             }
             // Lines are replaced, not added. Calling this again works on already expanded lines.
-            a_calcul = a1;
+            a_calcul = a_calcul_maj;
         }
 
         public VariableBlock[] ListeVarBlock

@@ -67,30 +67,27 @@ namespace Class_xcos_graph.xcosblock
         /// </summary>
         public string Replace(string e)
         {
-            string s1 = e;
             if (e.Contains("tab_x(:)"))
             {
-                string s2 = "";
+                string t_val = "";
                 foreach (double r in tabX)
                 {
-                    Double db = (Double)r;
-                    int n1 = System.Convert.ToInt32(db);
-                    s2 += n1.ToString() + " ,";
+                    int val = System.Convert.ToInt32(r);
+                    t_val += val.ToString() + " ,";
                 }
-              return e.Replace("tab_x(:)", s2);
+              return e.Replace("tab_x(:)", t_val);
             }
             if (e.Contains("tab_y(:)"))
             {
-                string s2 = "";
+                string t_val = "";
                 foreach (double r in tabY)
                 {
-                    Double db = (Double)r;
-                    int n1 = System.Convert.ToInt32(db);
-                    s2 += n1.ToString() + " ,";
+                    int val = System.Convert.ToInt32(r);
+                    t_val += val.ToString() + " ,";
                 }
-                return e.Replace("tab_y(:)", s2);
+                return e.Replace("tab_y(:)", t_val);
             }
-                return s1;
+                return e;
         }
 
         /// <summary>

@@ -74,22 +74,22 @@ namespace Class_xcos_graph.xcosblock
             {
                 if (e.Contains("ipar_"))
                 {
-                    int n = e.IndexOf("ipar_");
-                    n += 5;
-                    int n2;
-                    for (n2 = n; n2 < e.Length; n2++)
+                    int debut = e.IndexOf("ipar_");
+                    debut += 5;
+                    int fin;
+                    for (fin = debut; fin < e.Length; fin++)
                     {
-                        if (Char.IsDigit(e[n2]) == false) break;
+                        if (Char.IsDigit(e[fin]) == false) break;
                     }
-                    // If no digit follows the prefix, n3 is empty and Convert.ToInt32 throws.
-                    string n3 = e.Substring(n, n2-n);
-                    int n4 = Convert.ToInt32(n3);
+                    // If no digit follows the prefix, s_num is empty and Convert.ToInt32 throws.
+                    string s_num = e.Substring(debut, fin-debut);
+                    int num = Convert.ToInt32(s_num);
                     string s = "ipar_";
-                    s += n4;
+                    s += num;
                     string sgn = "+";
                     // Indices are 1-based, so index 0 or an index past the table length throws;
                     // any value other than -1 counts as plus.
-                    if (tab_signe[n4 - 1] == -1)
+                    if (tab_signe[num - 1] == -1)
                         sgn = "-";
                     // Replace swaps every occurrence of the rebuilt token, so "ipar_1" would also
                     // change the start of "ipar_12".
@@ -97,19 +97,19 @@ namespace Class_xcos_graph.xcosblock
                 }
                 else if (e.Contains("rpar_"))
                 {
-                    int n = e.IndexOf("rpar_");
-                    n += 5;
-                    int n2;
-                    for (n2 = n; n2 < e.Length; n2++)
+                    int debut = e.IndexOf("rpar_");
+                    debut += 5;
+                    int fin;
+                    for (fin = debut; fin < e.Length; fin++)
                     {
-                        if (Char.IsDigit(e[n2]) == false) break;
+                        if (Char.IsDigit(e[fin]) == false) break;
                     }
-                    string n3 = e.Substring(n, n2 - n);
-                    int n4 = Convert.ToInt32(n3);
+                    string s_num = e.Substring(debut, fin - debut);
+                    int num = Convert.ToInt32(s_num);
                     string s = "rpar_";
-                    s += n4;
+                    s += num;
                     string sgn = "+";
-                    if (tab_signe[n4 - 1] == -1)
+                    if (tab_signe[num - 1] == -1)
                         sgn = "-";
                     return e.Replace(s, sgn);
                 }
