@@ -61,7 +61,7 @@ namespace D_Scil.Tests
                     Assert.True(File.Exists(w.D_Scil_Path + "/exemple_scil.xml"));
 
                     RunDcca r = new RunDcca();
-                    r.textBox1.Text = Path.Combine(Outils.Racine, "002_DCorXcos/bin/Debug/net48/data/d_cca/D_CCA.exe");
+                    r.textBox1.Text = Path.Combine(Outils.Racine, "D_CorXcos/bin/Debug/net48/data/d_cca/D_CCA.exe");
                     r.textBox2.Text = w.Cor.Nom;
                     r.textBox3.Text = w.Cor.cible.D_CCA;
                     Assert.True(r.Lance());

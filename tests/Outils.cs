@@ -23,7 +23,7 @@ namespace D_Scil.Tests
 
         public static string Data(string s)
         {
-            return Path.Combine(Racine, "002_DCorXcos", "data", s);
+            return Path.Combine(Racine, "D_CorXcos", "data", s);
         }
 
         public static string Temp()
