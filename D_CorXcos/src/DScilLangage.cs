@@ -34,8 +34,7 @@ namespace D_CorXcos
                 ReadXml.XmlResolver = null;
                 while (ReadXml.Read())
                 {
-                    string localName;
-                    switch (localName = ReadXml.Name)
+                    switch (ReadXml.Name)
                     {
                         // Every "Culture" element replaces the previous value, so the last one in
                         // the file wins.
@@ -86,10 +85,9 @@ namespace D_CorXcos
         public int Num{
             get{
                 if(_culture != null){
-                    for(int count=0;count<2;count++){
+                    for(int count=0;count<_support_cul.Length;count++){
                         // Unmatched cultures, such as a system culture of "en-US" or "fr-CA", fall
-                        // through to 0, the English entry. The loop bound must track the length of
-                        // _support_cul.
+                        // through to 0, the English entry.
                         if(_support_cul[count] == _culture.Name){
                             return count;
                         }

@@ -973,7 +973,7 @@ namespace D_CorXcos {
             l_scilab = false;
             ds_lang = new DScilLangage();
             InitializeComponent();
-            rm = new ResourceManager("D_CorXcos.MainWindow", typeof(MainWindow).Assembly);;
+            rm = new ResourceManager("D_CorXcos.MainWindow", typeof(MainWindow).Assembly);
             s_scil_path = "";
             s_arg = "";
             calcul_courbe = new CalculControl();
@@ -1365,7 +1365,6 @@ namespace D_CorXcos {
         }
         
         private void genererFichierCToolStripMenuItem_Click(object sender, EventArgs e) {
-            TabPage tp = null;
             this.toolStripStatusLabel1.Text = rm.GetString("MainWindowString7");
             this.tabControl1.TabPages.Clear();
             this.cor.UpdateBiblioLiaison();
@@ -1385,9 +1384,6 @@ namespace D_CorXcos {
             if (File.Exists(s_file)) {
                 this.LoadSourceFile(s_file);
                 this.ActiveCommandFile();
-            }
-            if (tp != null) {
-                this.tabControl1.SelectedTab = tp;
             }
             this.tabControl2.SelectedTab = this.tabControl2.TabPages[0];
         }
@@ -1491,7 +1487,7 @@ namespace D_CorXcos {
             if (s != "") {
                 rc.textBox3.Text = (rc.textBox3.Text + (" -I\"" 
                             + (s + ("\\" 
-                            + (this.cor.cible.CompC.Carte + "\""))))); ;
+                            + (this.cor.cible.CompC.Carte + "\"")))));
             }
             if ((DialogResult.OK == rc.ShowDialog())) {
                 this.linkageCorrecteurToolStripMenuItem.PerformClick();
@@ -1754,8 +1750,7 @@ namespace D_CorXcos {
         {
             TabControl tabControl = (TabControl)sender;
             Point p = e.Location;
-            int m = 0;
-            m = this.tabControl1.GetTabRect(tabControl.SelectedIndex).Width - this._imgHitArea.X;
+            int m = this.tabControl1.GetTabRect(tabControl.SelectedIndex).Width - this._imgHitArea.X;
             Rectangle r = this.tabControl1.GetTabRect(tabControl.SelectedIndex);
             r.Offset(m, this._imgHitArea.Y);
             r.Width = 16;
