@@ -58,8 +58,8 @@ namespace D_CorXcos.Control {
 			// (10,300) sized 360x300.
 			Size size = this.Parent.ClientSize;
 			Size size_tree = new Size(size.Width - 40, size.Height/3);
-			Point pos_listview =new Point(10, size.Height/10);
-			treeCourbe.Location = pos_listview;
+			Point pos_tree =new Point(10, size.Height/10);
+			treeCourbe.Location = pos_tree;
 			treeCourbe.Size = size_tree;
 
 			Size size_l = new Size(size.Width - 40, size.Height/2);
@@ -81,13 +81,12 @@ namespace D_CorXcos.Control {
 		/// <param name="t_c">noeud de l'interface a mettre a jour</param>
 		/// <param name="c_p">class</param>
 		public void UpdateCourbe(TreeNode t_c, CourbesParam c_p) {
-			// Despite its name, create is true when an existing node is reused; only a newly built
-			// node is added to the tree.
-			bool create = false;
+			// Only a newly built node is added to the tree; an existing one is reused.
+			bool existe = false;
 			if (t_c == null) {
 				t_c = new TreeNode(c_p.titre);
 			} else {
-				create = true;
+				existe = true;
 				t_c.Text = c_p.titre;
 				// Children are rebuilt from scratch, so stale curves never remain under a reused
 				// node.
@@ -124,7 +123,7 @@ namespace D_CorXcos.Control {
 					t_c.Nodes.Add(l_node);
 				}
 			}
-			if (!create) {
+			if (!existe) {
 				this.treeCourbe.Nodes.Add(t_c);
 			}
 		}
